@@ -1,0 +1,2170 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Drawing.Printing;
+using System.IO;
+using System.IO.Compression;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using System.Reflection;
+
+namespace NTFSearch
+{
+    public partial class MainForm : System.Windows.Forms.Form
+    {
+
+        #region Deklarationen
+        #region Konstruktoren
+
+        /// <summary>
+        /// If InitializeComponent throws, the half-built form is disposed here before the exception
+        /// leaves the constructor, so its components are not left undisposed.
+        /// </summary>
+        public MainForm()
+        {
+            bool initialized = false;
+            try
+            {
+                // This call is required by the Windows Form Designer.
+                InitializeComponent();
+                RootItem = null;
+                LoadInBackground = false;
+                initialized = true;
+            }
+            finally
+            {
+                if (!initialized)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+        #endregion
+
+
+        #region Funktionen
+
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.Windows.Forms.TreeNode treeNode1 = new System.Windows.Forms.TreeNode("Please click on \"Search\" to start a search", 2, 2);
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(NTFSearch.MainForm));
+            this.OutputTree = new System.Windows.Forms.TreeView();
+            this.SystemImageList = new System.Windows.Forms.ImageList(this.components);
+            this.buttonsearch = new System.Windows.Forms.Button();
+            this.label1 = new System.Windows.Forms.Label();
+            this.searchBox = new System.Windows.Forms.TextBox();
+            this.SearchWorker = new System.ComponentModel.BackgroundWorker();
+            this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.öffnenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.m_ContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.helpProvider1 = new System.Windows.Forms.HelpProvider();
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.testToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.neueSucheToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exportierenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.alsTextDateiToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.alsHtmlDateiToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.seiteEinrichtenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.vorschauToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.druckenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.minimierenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.beendenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.laufwerkeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.keineToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.alleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.laufwerkeNeuSuchenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.optionenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.hilfeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.fehlerInSupportforumEintragenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.supportforumÖffnenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
+            this.registrierenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.nTFSucheKaufenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator9 = new System.Windows.Forms.ToolStripSeparator();
+            this.infoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripContainer1 = new System.Windows.Forms.ToolStripContainer();
+            this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+            this.toolStripStatusTime = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripDropDownButton1 = new System.Windows.Forms.ToolStripDropDownButton();
+            this.updateseiteÖffnenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.informationenÜberDasUpdateToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.benachrichtigungBisZumNächstenUpdateAusschaltenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripStatusLabel2 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusLaufwerk = new System.Windows.Forms.ToolStripStatusLabel();
+            this.Verlauf = new System.Windows.Forms.ToolStripProgressBar();
+            this.printDocument1 = new System.Drawing.Printing.PrintDocument();
+            this.saveHtmlFileDialog = new System.Windows.Forms.SaveFileDialog();
+            this.trayicon = new System.Windows.Forms.NotifyIcon(this.components);
+            this.contextTrayMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.öffnenToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+            this.beendenToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.printPreviewDialog1 = new System.Windows.Forms.PrintPreviewDialog();
+            this.printDialog1 = new System.Windows.Forms.PrintDialog();
+            this.pageSetupDialog1 = new System.Windows.Forms.PageSetupDialog();
+            this.saveTxTFileDialog = new System.Windows.Forms.SaveFileDialog();
+            this.SearchStarter = new System.ComponentModel.BackgroundWorker();
+            this.contextMenuSimple = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.öffnenToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.öffnenMitToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.öffnenMitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.druckenToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.suchenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
+            this.pfadKopierenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+            this.eigenschaftenToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.eigenschaftZeile1ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.eigenschaftZeile2ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.eigenschaftZeile3ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.eigenschaftZeile4ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.eigenschaftZeile5ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
+            this.eigenschaftenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.backgroundUpdater = new System.ComponentModel.BackgroundWorker();
+            this.timerUpdateIcon = new System.Windows.Forms.Timer(this.components);
+            this.backgroundDrivesSearcher = new System.ComponentModel.BackgroundWorker();
+            this.contextMenuStrip1.SuspendLayout();
+            this.menuStrip1.SuspendLayout();
+            this.toolStripContainer1.BottomToolStripPanel.SuspendLayout();
+            this.toolStripContainer1.ContentPanel.SuspendLayout();
+            this.toolStripContainer1.TopToolStripPanel.SuspendLayout();
+            this.toolStripContainer1.SuspendLayout();
+            this.statusStrip1.SuspendLayout();
+            this.contextTrayMenu.SuspendLayout();
+            this.contextMenuSimple.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // OutputTree
+            // 
+            this.OutputTree.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+                        | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.OutputTree.ImageIndex = 0;
+            this.OutputTree.ImageList = this.SystemImageList;
+            this.OutputTree.Location = new System.Drawing.Point(12, 50);
+            this.OutputTree.Name = "OutputTree";
+            treeNode1.ForeColor = System.Drawing.Color.Silver;
+            treeNode1.ImageIndex = 2;
+            treeNode1.Name = "Node0";
+            treeNode1.SelectedImageIndex = 2;
+            treeNode1.Text = "Please click on \"Search\" to start a search";
+            this.OutputTree.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
+            treeNode1});
+            this.OutputTree.SelectedImageIndex = 0;
+            this.OutputTree.Size = new System.Drawing.Size(514, 337);
+            this.OutputTree.TabIndex = 3;
+            this.OutputTree.BeforeExpand += new System.Windows.Forms.TreeViewCancelEventHandler(this.OutputTree_BeforeExpand);
+            this.OutputTree.DoubleClick += new System.EventHandler(this.Tree_DblClick);
+            this.OutputTree.Click += new System.EventHandler(this.Tree_Click);
+            // 
+            // SystemImageList
+            // 
+            this.SystemImageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.SystemImageList.ImageSize = new System.Drawing.Size(16, 16);
+            this.SystemImageList.TransparentColor = System.Drawing.Color.Transparent;
+            // 
+            // buttonsearch
+            // 
+            this.buttonsearch.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonsearch.Location = new System.Drawing.Point(451, 22);
+            this.buttonsearch.Name = "buttonsearch";
+            this.buttonsearch.Size = new System.Drawing.Size(75, 23);
+            this.buttonsearch.TabIndex = 2;
+            this.buttonsearch.Text = "Search";
+            this.buttonsearch.UseVisualStyleBackColor = true;
+            this.buttonsearch.Click += new System.EventHandler(this.buttonsearch_Click);
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(12, 8);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(59, 13);
+            this.label1.TabIndex = 0;
+            this.label1.Text = "Search for:";
+            // 
+            // searchBox
+            // 
+            this.searchBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.searchBox.Location = new System.Drawing.Point(12, 24);
+            this.searchBox.Name = "searchBox";
+            this.searchBox.Size = new System.Drawing.Size(433, 20);
+            this.searchBox.TabIndex = 1;
+            // 
+            // SearchWorker
+            // 
+            this.SearchWorker.WorkerReportsProgress = true;
+            this.SearchWorker.WorkerSupportsCancellation = true;
+            this.SearchWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.DoSearch);
+            this.SearchWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.LoadResult);
+            this.SearchWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.OnProgress);
+            // 
+            // contextMenuStrip1
+            // 
+            this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.öffnenToolStripMenuItem});
+            this.contextMenuStrip1.Name = "contextMenuStrip1";
+            this.contextMenuStrip1.Size = new System.Drawing.Size(112, 26);
+            // 
+            // öffnenToolStripMenuItem
+            // 
+            this.öffnenToolStripMenuItem.Name = "öffnenToolStripMenuItem";
+            this.öffnenToolStripMenuItem.Size = new System.Drawing.Size(111, 22);
+            this.öffnenToolStripMenuItem.Text = "Open";
+            // 
+            // m_ContextMenu
+            // 
+            this.m_ContextMenu.Name = "m_ContextMenu";
+            this.m_ContextMenu.Size = new System.Drawing.Size(61, 4);
+            // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Dock = System.Windows.Forms.DockStyle.None;
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.testToolStripMenuItem,
+            this.laufwerkeToolStripMenuItem,
+            this.optionenToolStripMenuItem,
+            this.hilfeToolStripMenuItem});
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new System.Drawing.Size(538, 24);
+            this.menuStrip1.TabIndex = 0;
+            this.menuStrip1.Text = "menuStrip1";
+            // 
+            // testToolStripMenuItem
+            // 
+            this.testToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.neueSucheToolStripMenuItem,
+            this.exportierenToolStripMenuItem,
+            this.toolStripSeparator3,
+            this.seiteEinrichtenToolStripMenuItem,
+            this.vorschauToolStripMenuItem,
+            this.druckenToolStripMenuItem,
+            this.toolStripSeparator1,
+            this.minimierenToolStripMenuItem,
+            this.beendenToolStripMenuItem});
+            this.testToolStripMenuItem.Name = "testToolStripMenuItem";
+            this.testToolStripMenuItem.Size = new System.Drawing.Size(35, 20);
+            this.testToolStripMenuItem.Text = "&File";
+            this.testToolStripMenuItem.Click += new System.EventHandler(this.testToolStripMenuItem_Click);
+            // 
+            // neueSucheToolStripMenuItem
+            // 
+            this.neueSucheToolStripMenuItem.Name = "neueSucheToolStripMenuItem";
+            this.neueSucheToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+            this.neueSucheToolStripMenuItem.Text = "&New search";
+            this.neueSucheToolStripMenuItem.Visible = false;
+            this.neueSucheToolStripMenuItem.Click += new System.EventHandler(this.neueSucheToolStripMenuItem_Click);
+            // 
+            // exportierenToolStripMenuItem
+            // 
+            this.exportierenToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.alsTextDateiToolStripMenuItem,
+            this.alsHtmlDateiToolStripMenuItem});
+            this.exportierenToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("exportierenToolStripMenuItem.Image")));
+            this.exportierenToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.exportierenToolStripMenuItem.Name = "exportierenToolStripMenuItem";
+            this.exportierenToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+            this.exportierenToolStripMenuItem.Text = "E&xport";
+            // 
+            // alsTextDateiToolStripMenuItem
+            // 
+            this.alsTextDateiToolStripMenuItem.Name = "alsTextDateiToolStripMenuItem";
+            this.alsTextDateiToolStripMenuItem.Size = new System.Drawing.Size(187, 22);
+            this.alsTextDateiToolStripMenuItem.Text = "Export as &text file...";
+            this.alsTextDateiToolStripMenuItem.Click += new System.EventHandler(this.alsTextDateiToolStripMenuItem_Click);
+            // 
+            // alsHtmlDateiToolStripMenuItem
+            // 
+            this.alsHtmlDateiToolStripMenuItem.Name = "alsHtmlDateiToolStripMenuItem";
+            this.alsHtmlDateiToolStripMenuItem.Size = new System.Drawing.Size(187, 22);
+            this.alsHtmlDateiToolStripMenuItem.Text = "Export as &html-file ...";
+            this.alsHtmlDateiToolStripMenuItem.Click += new System.EventHandler(this.alsHtmlDateiToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator3
+            // 
+            this.toolStripSeparator3.Name = "toolStripSeparator3";
+            this.toolStripSeparator3.Size = new System.Drawing.Size(154, 6);
+            // 
+            // seiteEinrichtenToolStripMenuItem
+            // 
+            this.seiteEinrichtenToolStripMenuItem.Name = "seiteEinrichtenToolStripMenuItem";
+            this.seiteEinrichtenToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+            this.seiteEinrichtenToolStripMenuItem.Text = "Page &setup ... ";
+            this.seiteEinrichtenToolStripMenuItem.Click += new System.EventHandler(this.seiteEinrichtenToolStripMenuItem_Click);
+            // 
+            // vorschauToolStripMenuItem
+            // 
+            this.vorschauToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("vorschauToolStripMenuItem.Image")));
+            this.vorschauToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.vorschauToolStripMenuItem.Name = "vorschauToolStripMenuItem";
+            this.vorschauToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+            this.vorschauToolStripMenuItem.Text = "Pre&view";
+            this.vorschauToolStripMenuItem.Click += new System.EventHandler(this.vorschauToolStripMenuItem_Click);
+            // 
+            // druckenToolStripMenuItem
+            // 
+            this.druckenToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("druckenToolStripMenuItem.Image")));
+            this.druckenToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.druckenToolStripMenuItem.Name = "druckenToolStripMenuItem";
+            this.druckenToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+            this.druckenToolStripMenuItem.Text = "&Print";
+            this.druckenToolStripMenuItem.Click += new System.EventHandler(this.druckenToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(154, 6);
+            // 
+            // minimierenToolStripMenuItem
+            // 
+            this.minimierenToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("minimierenToolStripMenuItem.Image")));
+            this.minimierenToolStripMenuItem.Name = "minimierenToolStripMenuItem";
+            this.minimierenToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+            this.minimierenToolStripMenuItem.Text = "&Minimize";
+            this.minimierenToolStripMenuItem.Visible = false;
+            this.minimierenToolStripMenuItem.Click += new System.EventHandler(this.minimierenToolStripMenuItem_Click);
+            // 
+            // beendenToolStripMenuItem
+            // 
+            this.beendenToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("beendenToolStripMenuItem.Image")));
+            this.beendenToolStripMenuItem.Name = "beendenToolStripMenuItem";
+            this.beendenToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+            this.beendenToolStripMenuItem.Text = "&Exit";
+            this.beendenToolStripMenuItem.Click += new System.EventHandler(this.beendenToolStripMenuItem_Click);
+            // 
+            // laufwerkeToolStripMenuItem
+            // 
+            this.laufwerkeToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.keineToolStripMenuItem,
+            this.alleToolStripMenuItem,
+            this.laufwerkeNeuSuchenToolStripMenuItem,
+            this.toolStripSeparator2});
+            this.laufwerkeToolStripMenuItem.Name = "laufwerkeToolStripMenuItem";
+            this.laufwerkeToolStripMenuItem.Size = new System.Drawing.Size(49, 20);
+            this.laufwerkeToolStripMenuItem.Text = "&Drives";
+            this.laufwerkeToolStripMenuItem.Click += new System.EventHandler(this.laufwerkeToolStripMenuItem_Click);
+            // 
+            // keineToolStripMenuItem
+            // 
+            this.keineToolStripMenuItem.Name = "keineToolStripMenuItem";
+            this.keineToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
+            this.keineToolStripMenuItem.Text = "Select &no drive";
+            this.keineToolStripMenuItem.Click += new System.EventHandler(this.DriveItemMenuItem_Click);
+            // 
+            // alleToolStripMenuItem
+            // 
+            this.alleToolStripMenuItem.Name = "alleToolStripMenuItem";
+            this.alleToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
+            this.alleToolStripMenuItem.Text = "Select &all drives";
+            this.alleToolStripMenuItem.Click += new System.EventHandler(this.DriveItemMenuItem_Click);
+            // 
+            // laufwerkeNeuSuchenToolStripMenuItem
+            // 
+            this.laufwerkeNeuSuchenToolStripMenuItem.Name = "laufwerkeNeuSuchenToolStripMenuItem";
+            this.laufwerkeNeuSuchenToolStripMenuItem.Size = new System.Drawing.Size(159, 22);
+            this.laufwerkeNeuSuchenToolStripMenuItem.Text = "rescan &drives";
+            this.laufwerkeNeuSuchenToolStripMenuItem.Click += new System.EventHandler(this.laufwerkeNeuSuchenToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator2
+            // 
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            this.toolStripSeparator2.Size = new System.Drawing.Size(156, 6);
+            // 
+            // optionenToolStripMenuItem
+            // 
+            this.optionenToolStripMenuItem.Name = "optionenToolStripMenuItem";
+            this.optionenToolStripMenuItem.Size = new System.Drawing.Size(56, 20);
+            this.optionenToolStripMenuItem.Text = "&Options";
+            this.optionenToolStripMenuItem.Click += new System.EventHandler(this.optionenToolStripMenuItem_Click);
+            // 
+            // hilfeToolStripMenuItem
+            // 
+            this.hilfeToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fehlerInSupportforumEintragenToolStripMenuItem,
+            this.supportforumÖffnenToolStripMenuItem,
+            this.toolStripSeparator8,
+            this.registrierenToolStripMenuItem,
+            this.nTFSucheKaufenToolStripMenuItem,
+            this.toolStripSeparator9,
+            this.infoToolStripMenuItem});
+            this.hilfeToolStripMenuItem.Name = "hilfeToolStripMenuItem";
+            this.hilfeToolStripMenuItem.Size = new System.Drawing.Size(40, 20);
+            this.hilfeToolStripMenuItem.Text = "&Help";
+            // 
+            // fehlerInSupportforumEintragenToolStripMenuItem
+            // 
+            this.fehlerInSupportforumEintragenToolStripMenuItem.Name = "fehlerInSupportforumEintragenToolStripMenuItem";
+            this.fehlerInSupportforumEintragenToolStripMenuItem.Size = new System.Drawing.Size(223, 22);
+            this.fehlerInSupportforumEintragenToolStripMenuItem.Text = "&Insert error in support forum";
+            this.fehlerInSupportforumEintragenToolStripMenuItem.Click += new System.EventHandler(this.fehlerInSupportforumEintragenToolStripMenuItem_Click);
+            // 
+            // supportforumÖffnenToolStripMenuItem
+            // 
+            this.supportforumÖffnenToolStripMenuItem.Name = "supportforumÖffnenToolStripMenuItem";
+            this.supportforumÖffnenToolStripMenuItem.Size = new System.Drawing.Size(223, 22);
+            this.supportforumÖffnenToolStripMenuItem.Text = "Open &support forum";
+            this.supportforumÖffnenToolStripMenuItem.Click += new System.EventHandler(this.supportforumÖffnenToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator8
+            // 
+            this.toolStripSeparator8.Name = "toolStripSeparator8";
+            this.toolStripSeparator8.Size = new System.Drawing.Size(220, 6);
+            // 
+            // registrierenToolStripMenuItem
+            // 
+            this.registrierenToolStripMenuItem.Name = "registrierenToolStripMenuItem";
+            this.registrierenToolStripMenuItem.Size = new System.Drawing.Size(223, 22);
+            this.registrierenToolStripMenuItem.Text = "&register NTFSearch ...";
+            this.registrierenToolStripMenuItem.Click += new System.EventHandler(this.registrierenToolStripMenuItem_Click);
+            // 
+            // nTFSucheKaufenToolStripMenuItem
+            // 
+            this.nTFSucheKaufenToolStripMenuItem.Name = "nTFSucheKaufenToolStripMenuItem";
+            this.nTFSucheKaufenToolStripMenuItem.Size = new System.Drawing.Size(223, 22);
+            this.nTFSucheKaufenToolStripMenuItem.Text = "&Buy NTFSearch";
+            this.nTFSucheKaufenToolStripMenuItem.Click += new System.EventHandler(this.nTFSucheKaufenToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator9
+            // 
+            this.toolStripSeparator9.Name = "toolStripSeparator9";
+            this.toolStripSeparator9.Size = new System.Drawing.Size(220, 6);
+            // 
+            // infoToolStripMenuItem
+            // 
+            this.infoToolStripMenuItem.Name = "infoToolStripMenuItem";
+            this.infoToolStripMenuItem.Size = new System.Drawing.Size(223, 22);
+            this.infoToolStripMenuItem.Text = "&About ...";
+            this.infoToolStripMenuItem.Click += new System.EventHandler(this.infoToolStripMenuItem_Click);
+            // 
+            // toolStripContainer1
+            // 
+            // 
+            // toolStripContainer1.BottomToolStripPanel
+            // 
+            this.toolStripContainer1.BottomToolStripPanel.Controls.Add(this.statusStrip1);
+            // 
+            // toolStripContainer1.ContentPanel
+            // 
+            this.toolStripContainer1.ContentPanel.Controls.Add(this.buttonsearch);
+            this.toolStripContainer1.ContentPanel.Controls.Add(this.label1);
+            this.toolStripContainer1.ContentPanel.Controls.Add(this.OutputTree);
+            this.toolStripContainer1.ContentPanel.Controls.Add(this.searchBox);
+            this.toolStripContainer1.ContentPanel.Size = new System.Drawing.Size(538, 390);
+            this.toolStripContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.toolStripContainer1.Location = new System.Drawing.Point(0, 0);
+            this.toolStripContainer1.Name = "toolStripContainer1";
+            this.toolStripContainer1.Size = new System.Drawing.Size(538, 436);
+            this.toolStripContainer1.TabIndex = 7;
+            this.toolStripContainer1.Text = "toolStripContainer1";
+            // 
+            // toolStripContainer1.TopToolStripPanel
+            // 
+            this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.menuStrip1);
+            // 
+            // statusStrip1
+            // 
+            this.statusStrip1.Dock = System.Windows.Forms.DockStyle.None;
+            this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripStatusTime,
+            this.toolStripDropDownButton1,
+            this.toolStripStatusLabel2,
+            this.toolStripStatusLabel1,
+            this.toolStripStatusLaufwerk,
+            this.Verlauf});
+            this.statusStrip1.Location = new System.Drawing.Point(0, 0);
+            this.statusStrip1.Name = "statusStrip1";
+            this.statusStrip1.Size = new System.Drawing.Size(538, 22);
+            this.statusStrip1.TabIndex = 0;
+            // 
+            // toolStripStatusTime
+            // 
+            this.toolStripStatusTime.Name = "toolStripStatusTime";
+            this.toolStripStatusTime.Size = new System.Drawing.Size(0, 17);
+            // 
+            // toolStripDropDownButton1
+            // 
+            this.toolStripDropDownButton1.BackColor = System.Drawing.SystemColors.Control;
+            this.toolStripDropDownButton1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.updateseiteÖffnenToolStripMenuItem,
+            this.informationenÜberDasUpdateToolStripMenuItem,
+            this.benachrichtigungBisZumNächstenUpdateAusschaltenToolStripMenuItem});
+            this.toolStripDropDownButton1.Image = ((System.Drawing.Image)(resources.GetObject("toolStripDropDownButton1.Image")));
+            this.toolStripDropDownButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripDropDownButton1.Name = "toolStripDropDownButton1";
+            this.toolStripDropDownButton1.Size = new System.Drawing.Size(121, 20);
+            this.toolStripDropDownButton1.Text = "Updates available";
+            // 
+            // updateseiteÖffnenToolStripMenuItem
+            // 
+            this.updateseiteÖffnenToolStripMenuItem.Name = "updateseiteÖffnenToolStripMenuItem";
+            this.updateseiteÖffnenToolStripMenuItem.Size = new System.Drawing.Size(350, 22);
+            this.updateseiteÖffnenToolStripMenuItem.Text = "&Open update page";
+            this.updateseiteÖffnenToolStripMenuItem.Click += new System.EventHandler(this.updateseiteÖffnenToolStripMenuItem_Click);
+            // 
+            // informationenÜberDasUpdateToolStripMenuItem
+            // 
+            this.informationenÜberDasUpdateToolStripMenuItem.Name = "informationenÜberDasUpdateToolStripMenuItem";
+            this.informationenÜberDasUpdateToolStripMenuItem.Size = new System.Drawing.Size(350, 22);
+            this.informationenÜberDasUpdateToolStripMenuItem.Text = "&Information about the update";
+            this.informationenÜberDasUpdateToolStripMenuItem.Click += new System.EventHandler(this.informationenÜberDasUpdateToolStripMenuItem_Click);
+            // 
+            // benachrichtigungBisZumNächstenUpdateAusschaltenToolStripMenuItem
+            // 
+            this.benachrichtigungBisZumNächstenUpdateAusschaltenToolStripMenuItem.Name = "benachrichtigungBisZumNächstenUpdateAusschaltenToolStripMenuItem";
+            this.benachrichtigungBisZumNächstenUpdateAusschaltenToolStripMenuItem.Size = new System.Drawing.Size(350, 22);
+            this.benachrichtigungBisZumNächstenUpdateAusschaltenToolStripMenuItem.Text = "Benachrichtigung bis zum nächsten Update ausschalten";
+            this.benachrichtigungBisZumNächstenUpdateAusschaltenToolStripMenuItem.Visible = false;
+            this.benachrichtigungBisZumNächstenUpdateAusschaltenToolStripMenuItem.Click += new System.EventHandler(this.benachrichtigungBisZumNächstenUpdateAusschaltenToolStripMenuItem_Click);
+            // 
+            // toolStripStatusLabel2
+            // 
+            this.toolStripStatusLabel2.Name = "toolStripStatusLabel2";
+            this.toolStripStatusLabel2.Size = new System.Drawing.Size(148, 17);
+            this.toolStripStatusLabel2.Spring = true;
+            // 
+            // toolStripStatusLabel1
+            // 
+            this.toolStripStatusLabel1.Name = "toolStripStatusLabel1";
+            this.toolStripStatusLabel1.Size = new System.Drawing.Size(36, 17);
+            this.toolStripStatusLabel1.Text = "Drive:";
+            // 
+            // toolStripStatusLaufwerk
+            // 
+            this.toolStripStatusLaufwerk.Name = "toolStripStatusLaufwerk";
+            this.toolStripStatusLaufwerk.Size = new System.Drawing.Size(16, 17);
+            this.toolStripStatusLaufwerk.Text = "   ";
+            // 
+            // Verlauf
+            // 
+            this.Verlauf.Name = "Verlauf";
+            this.Verlauf.Size = new System.Drawing.Size(200, 16);
+            // 
+            // printDocument1
+            // 
+            this.printDocument1.DocumentName = "Filelist";
+            this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
+            this.printDocument1.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.printDocument1_BeginPrint);
+            // 
+            // saveHtmlFileDialog
+            // 
+            this.saveHtmlFileDialog.DefaultExt = "html";
+            this.saveHtmlFileDialog.Filter = "HTML-Files|*.htm;*.html|All Files|*.*";
+            // 
+            // trayicon
+            // 
+            this.trayicon.Icon = ((System.Drawing.Icon)(resources.GetObject("trayicon.Icon")));
+            this.trayicon.Text = "NTFSearch";
+            this.trayicon.Visible = true;
+            this.trayicon.Click += new System.EventHandler(this.trayicon_Click);
+            // 
+            // contextTrayMenu
+            // 
+            this.contextTrayMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.öffnenToolStripMenuItem1,
+            this.toolStripSeparator4,
+            this.beendenToolStripMenuItem1});
+            this.contextTrayMenu.Name = "contextTrayMenu";
+            this.contextTrayMenu.Size = new System.Drawing.Size(128, 54);
+            // 
+            // öffnenToolStripMenuItem1
+            // 
+            this.öffnenToolStripMenuItem1.Name = "öffnenToolStripMenuItem1";
+            this.öffnenToolStripMenuItem1.Size = new System.Drawing.Size(127, 22);
+            this.öffnenToolStripMenuItem1.Text = "Öffnen";
+            this.öffnenToolStripMenuItem1.Click += new System.EventHandler(this.öffnenToolStripMenuItem1_Click);
+            // 
+            // toolStripSeparator4
+            // 
+            this.toolStripSeparator4.Name = "toolStripSeparator4";
+            this.toolStripSeparator4.Size = new System.Drawing.Size(124, 6);
+            // 
+            // beendenToolStripMenuItem1
+            // 
+            this.beendenToolStripMenuItem1.Name = "beendenToolStripMenuItem1";
+            this.beendenToolStripMenuItem1.Size = new System.Drawing.Size(127, 22);
+            this.beendenToolStripMenuItem1.Text = "Beenden";
+            this.beendenToolStripMenuItem1.Click += new System.EventHandler(this.beendenToolStripMenuItem1_Click);
+            // 
+            // printPreviewDialog1
+            // 
+            this.printPreviewDialog1.AutoScrollMargin = new System.Drawing.Size(0, 0);
+            this.printPreviewDialog1.AutoScrollMinSize = new System.Drawing.Size(0, 0);
+            this.printPreviewDialog1.ClientSize = new System.Drawing.Size(400, 300);
+            this.printPreviewDialog1.Document = this.printDocument1;
+            this.printPreviewDialog1.Enabled = true;
+            this.printPreviewDialog1.Icon = ((System.Drawing.Icon)(resources.GetObject("printPreviewDialog1.Icon")));
+            this.printPreviewDialog1.Name = "printPreviewDialog1";
+            this.printPreviewDialog1.Visible = false;
+            // 
+            // printDialog1
+            // 
+            this.printDialog1.Document = this.printDocument1;
+            this.printDialog1.UseEXDialog = true;
+            // 
+            // pageSetupDialog1
+            // 
+            this.pageSetupDialog1.Document = this.printDocument1;
+            // 
+            // saveTxTFileDialog
+            // 
+            this.saveTxTFileDialog.DefaultExt = "txt";
+            this.saveTxTFileDialog.Filter = "Text-Files|*.txt|All Files|*.*";
+            // 
+            // SearchStarter
+            // 
+            this.SearchStarter.DoWork += new System.ComponentModel.DoWorkEventHandler(this.WaitForSearchEnding);
+            this.SearchStarter.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.StartRealSearch);
+            // 
+            // contextMenuSimple
+            // 
+            this.contextMenuSimple.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.öffnenToolStripMenuItem2,
+            this.öffnenMitToolStripMenuItem1,
+            this.öffnenMitToolStripMenuItem,
+            this.druckenToolStripMenuItem1,
+            this.suchenToolStripMenuItem,
+            this.toolStripSeparator7,
+            this.pfadKopierenToolStripMenuItem,
+            this.toolStripSeparator5,
+            this.eigenschaftenToolStripMenuItem1,
+            this.eigenschaftZeile1ToolStripMenuItem,
+            this.eigenschaftZeile2ToolStripMenuItem,
+            this.eigenschaftZeile3ToolStripMenuItem,
+            this.eigenschaftZeile4ToolStripMenuItem,
+            this.eigenschaftZeile5ToolStripMenuItem,
+            this.toolStripSeparator6,
+            this.eigenschaftenToolStripMenuItem});
+            this.contextMenuSimple.Name = "contextMenuSimple";
+            this.contextMenuSimple.Size = new System.Drawing.Size(170, 308);
+            // 
+            // öffnenToolStripMenuItem2
+            // 
+            this.öffnenToolStripMenuItem2.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.öffnenToolStripMenuItem2.Name = "öffnenToolStripMenuItem2";
+            this.öffnenToolStripMenuItem2.Size = new System.Drawing.Size(169, 22);
+            this.öffnenToolStripMenuItem2.Text = "Open";
+            this.öffnenToolStripMenuItem2.Click += new System.EventHandler(this.öffnenToolStripMenuItem2_Click);
+            // 
+            // öffnenMitToolStripMenuItem1
+            // 
+            this.öffnenMitToolStripMenuItem1.Name = "öffnenMitToolStripMenuItem1";
+            this.öffnenMitToolStripMenuItem1.Size = new System.Drawing.Size(169, 22);
+            this.öffnenMitToolStripMenuItem1.Text = "Open with";
+            this.öffnenMitToolStripMenuItem1.Click += new System.EventHandler(this.öffnenMitToolStripMenuItem_Click);
+            // 
+            // öffnenMitToolStripMenuItem
+            // 
+            this.öffnenMitToolStripMenuItem.Name = "öffnenMitToolStripMenuItem";
+            this.öffnenMitToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+            this.öffnenMitToolStripMenuItem.Text = "Explorer";
+            this.öffnenMitToolStripMenuItem.Click += new System.EventHandler(this.öffnenMitToolStripMenuItem_Click);
+            // 
+            // druckenToolStripMenuItem1
+            // 
+            this.druckenToolStripMenuItem1.Name = "druckenToolStripMenuItem1";
+            this.druckenToolStripMenuItem1.Size = new System.Drawing.Size(169, 22);
+            this.druckenToolStripMenuItem1.Text = "Print";
+            this.druckenToolStripMenuItem1.Click += new System.EventHandler(this.druckenToolStripMenuItem1_Click);
+            // 
+            // suchenToolStripMenuItem
+            // 
+            this.suchenToolStripMenuItem.Name = "suchenToolStripMenuItem";
+            this.suchenToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+            this.suchenToolStripMenuItem.Text = "Suchen";
+            this.suchenToolStripMenuItem.Click += new System.EventHandler(this.suchenToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator7
+            // 
+            this.toolStripSeparator7.Name = "toolStripSeparator7";
+            this.toolStripSeparator7.Size = new System.Drawing.Size(166, 6);
+            // 
+            // pfadKopierenToolStripMenuItem
+            // 
+            this.pfadKopierenToolStripMenuItem.Name = "pfadKopierenToolStripMenuItem";
+            this.pfadKopierenToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+            this.pfadKopierenToolStripMenuItem.Text = "Copy Path";
+            this.pfadKopierenToolStripMenuItem.Click += new System.EventHandler(this.pfadKopierenToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator5
+            // 
+            this.toolStripSeparator5.Name = "toolStripSeparator5";
+            this.toolStripSeparator5.Size = new System.Drawing.Size(166, 6);
+            // 
+            // eigenschaftenToolStripMenuItem1
+            // 
+            this.eigenschaftenToolStripMenuItem1.Name = "eigenschaftenToolStripMenuItem1";
+            this.eigenschaftenToolStripMenuItem1.Size = new System.Drawing.Size(169, 22);
+            this.eigenschaftenToolStripMenuItem1.Text = "Properties:";
+            this.eigenschaftenToolStripMenuItem1.Click += new System.EventHandler(this.eigenschaftenToolStripMenuItem1_Click);
+            // 
+            // eigenschaftZeile1ToolStripMenuItem
+            // 
+            this.eigenschaftZeile1ToolStripMenuItem.Name = "eigenschaftZeile1ToolStripMenuItem";
+            this.eigenschaftZeile1ToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+            this.eigenschaftZeile1ToolStripMenuItem.Text = "EigenschaftZeile1";
+            // 
+            // eigenschaftZeile2ToolStripMenuItem
+            // 
+            this.eigenschaftZeile2ToolStripMenuItem.Name = "eigenschaftZeile2ToolStripMenuItem";
+            this.eigenschaftZeile2ToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+            this.eigenschaftZeile2ToolStripMenuItem.Text = "EigenschaftZeile2";
+            // 
+            // eigenschaftZeile3ToolStripMenuItem
+            // 
+            this.eigenschaftZeile3ToolStripMenuItem.Name = "eigenschaftZeile3ToolStripMenuItem";
+            this.eigenschaftZeile3ToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+            this.eigenschaftZeile3ToolStripMenuItem.Text = "EigenschaftZeile3";
+            // 
+            // eigenschaftZeile4ToolStripMenuItem
+            // 
+            this.eigenschaftZeile4ToolStripMenuItem.Name = "eigenschaftZeile4ToolStripMenuItem";
+            this.eigenschaftZeile4ToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+            this.eigenschaftZeile4ToolStripMenuItem.Text = "EigenschaftZeile4";
+            // 
+            // eigenschaftZeile5ToolStripMenuItem
+            // 
+            this.eigenschaftZeile5ToolStripMenuItem.Name = "eigenschaftZeile5ToolStripMenuItem";
+            this.eigenschaftZeile5ToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+            this.eigenschaftZeile5ToolStripMenuItem.Text = "EigenschaftZeile5";
+            // 
+            // toolStripSeparator6
+            // 
+            this.toolStripSeparator6.Name = "toolStripSeparator6";
+            this.toolStripSeparator6.Size = new System.Drawing.Size(166, 6);
+            // 
+            // eigenschaftenToolStripMenuItem
+            // 
+            this.eigenschaftenToolStripMenuItem.Name = "eigenschaftenToolStripMenuItem";
+            this.eigenschaftenToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+            this.eigenschaftenToolStripMenuItem.Text = "Properties";
+            this.eigenschaftenToolStripMenuItem.Click += new System.EventHandler(this.eigenschaftenToolStripMenuItem_Click);
+            // 
+            // backgroundUpdater
+            // 
+            this.backgroundUpdater.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundUpdater_DoWork);
+            this.backgroundUpdater.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundUpdater_RunWorkerCompleted);
+            // 
+            // timerUpdateIcon
+            // 
+            this.timerUpdateIcon.Interval = 1500;
+            this.timerUpdateIcon.Tick += new System.EventHandler(this.timerUpdateIcon_Tick);
+            // 
+            // backgroundDrivesSearcher
+            // 
+            this.backgroundDrivesSearcher.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundDrivesSearcher_DoWork);
+            this.backgroundDrivesSearcher.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundDrivesSearcher_RunWorkerCompleted);
+            // 
+            // MainForm
+            // 
+            this.AcceptButton = this.buttonsearch;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(538, 436);
+            this.Controls.Add(this.toolStripContainer1);
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.MainMenuStrip = this.menuStrip1;
+            this.Name = "MainForm";
+            this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
+            this.Text = "NTFSearch";
+            this.StyleChanged += new System.EventHandler(this.MainForm_StyleChanged);
+            this.Shown += new System.EventHandler(this.MainForm_Shown);
+            this.VisibleChanged += new System.EventHandler(this.MainForm_VisibleChanged);
+            this.MinimumSizeChanged += new System.EventHandler(this.MainForm_MinimumSizeChanged);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
+            this.RegionChanged += new System.EventHandler(this.MainForm_RegionChanged);
+            this.LocationChanged += new System.EventHandler(this.MainForm_LocationChanged);
+            this.Leave += new System.EventHandler(this.MainForm_Leave);
+            this.Load += new System.EventHandler(this.MainForm_Load);
+            this.contextMenuStrip1.ResumeLayout(false);
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
+            this.toolStripContainer1.BottomToolStripPanel.ResumeLayout(false);
+            this.toolStripContainer1.BottomToolStripPanel.PerformLayout();
+            this.toolStripContainer1.ContentPanel.ResumeLayout(false);
+            this.toolStripContainer1.ContentPanel.PerformLayout();
+            this.toolStripContainer1.TopToolStripPanel.ResumeLayout(false);
+            this.toolStripContainer1.TopToolStripPanel.PerformLayout();
+            this.toolStripContainer1.ResumeLayout(false);
+            this.toolStripContainer1.PerformLayout();
+            this.statusStrip1.ResumeLayout(false);
+            this.statusStrip1.PerformLayout();
+            this.contextTrayMenu.ResumeLayout(false);
+            this.contextMenuSimple.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        private void buttonsearch_Click(Object sender, EventArgs e)
+        {
+            string Buffer = searchBox.Text;
+            // Unless the low four bits of DecryptedInfo3 equal 14 (the same test that hides the
+            // register and buy entries), the pattern must be exactly 6 characters with at most one
+            // '*' or '?', and regex mode is refused. Example: "abc*de" passes, "ab*c?d" fails with
+            // two wildcards, and "abcdefg" fails with 7 characters.
+            if ((Settings.DecryptedInfo3 & 15) != 14)
+            {
+                int countletters = 0;
+                int countsterneundfragezeichen = 0;
+                for (int i = 0; i < Buffer.Length; i++)
+                {
+                    char Test = Buffer[i];
+                    switch (Test)
+                    {
+                        case '*':
+                        case '?':
+                            countsterneundfragezeichen++;
+                            continue;
+                    }
+                    countletters++;
+                }
+                if ((countsterneundfragezeichen > 1) ||
+                    ((countsterneundfragezeichen + countletters) != 6) ||
+                    (Settings.EnableRegex != 0))
+                {
+                    MessageBox.Show("Fehler: In der unregistrierten Version sind nur Suchanfragen mit genau 6 Zeichen oder genau 5 Zeichen mit einem Platzhalter erlaubt");
+                    return;
+                }
+            }
+            // The pattern is compiled here only to catch syntax errors on the UI thread. The
+            // worker is expected to build its own Regex, and this instance is thrown away.
+            if (Settings.EnableRegex != 0)
+            {
+                try
+                {
+                    Regex r = new Regex(Buffer, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Compiled);
+                }
+                catch (Exception er)
+                {
+                    MessageBox.Show("Fehler beim Analysieren des Musters: \r\n" + er.Message);
+                    return;
+                }
+            }
+            // The button and box stay disabled until LoadResult runs. This keeps a second click
+            // from starting SearchStarter while it is busy, because RunWorkerAsync on a busy
+            // worker throws.
+            buttonsearch.Enabled = false;
+            searchBox.Enabled = false;
+            SearchStarter.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// Progress code -1 means the drive is being scanned with no known length, so the bar
+        /// switches to marquee. 0 starts a new drive with a determinate bar. Any other value is a
+        /// percent, and Verlauf.Maximum is set to 100 in StartRealSearch. Exceptions, such as a
+        /// value out of the bar's range, are only traced.
+        /// </summary>
+        private void OnProgress(Object sender, ProgressChangedEventArgs e)
+        {
+            try
+            {
+                if (!bPrefetch)
+                {
+                    if (e.ProgressPercentage == -1)
+                    {
+                        toolStripStatusLaufwerk.Text = CurrentVolume;
+                        Verlauf.Style = ProgressBarStyle.Marquee;
+                    }
+                    else if (e.ProgressPercentage == 0)
+                    {
+                        toolStripStatusLaufwerk.Text = CurrentVolume;
+                        Verlauf.Style = ProgressBarStyle.Continuous;
+                        Verlauf.Value = 0;
+                    }
+                    else
+                    {
+                        Verlauf.Value = e.ProgressPercentage;
+                    }
+                }
+            }
+            catch (Exception er)
+            {
+                System.Diagnostics.Trace.Write(er.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Fills only the top level of the tree, one node per drive, each keyed to the drive's
+        /// image. The "load" child is a placeholder with a null Tag. OutputTree_BeforeExpand
+        /// recognises exactly that pattern, so node.Expand() here triggers the real fill through
+        /// InsertToTree.
+        /// </summary>
+        private void LoadResult(Object sender, RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                if (!bPrefetch)
+                {
+                    TreeNode node;
+                    FileItem Item;
+                    ZeitNehmer z = new ZeitNehmer();
+                    // TreeView auf den aktuellsten Stand bringen
+                    OutputTree.BeginUpdate();
+                    OutputTree.Nodes.Clear();
+
+                    // e.Result must be the root FileItem returned by DoSearch. If the worker
+                    // threw, reading e.Result throws, and the catch below only traces it, which
+                    // leaves the buttons disabled.
+                    foreach (FileItem fi in ((FileItem)e.Result).SubItems)
+                    {
+                        Item = fi; 
+                        node = OutputTree.Nodes.Add(Item.Name);
+                        node.SelectedImageKey = Item.Name;
+                        node.ImageKey = Item.Name;
+                        node.Tag = Item;
+                        Item.Node = node;
+                        node.Nodes.Add("load");
+                        node.Expand();
+                    }
+                    z.PrintTrace("ladezeit");
+                    z.PrintTrace("mit expand");
+                    OutputTree.EndUpdate();
+                    // Stelle den SuchenKnopf und SuchenDialog wieder auf den Normalzustand
+                    buttonsearch.Enabled = true;
+                    // This resets the caption to the German "Suchen", while the designer caption
+                    // is "Search".
+                    buttonsearch.Text = "Suchen";
+                    searchBox.Enabled = true;
+                    Verlauf.Style = ProgressBarStyle.Blocks;
+                    Verlauf.Value = 0;
+                    toolStripStatusTime.Text = SuchZeit;
+                }
+            }
+            catch (Exception er)
+            {
+                System.Diagnostics.Trace.Write(er.ToString());
+            }
+        }
+
+
+        /// <summary>
+        /// Adds Item's children under Item.Node and keeps the Settings.AutoExpand budget per call.
+        /// A child is expanded recursively only while the running sum of nContainingItems stays
+        /// below the budget. Example: with AutoExpand 100 and children holding 40, 50 and 30 items,
+        /// the first two expand (running total 90) and the third does not (120). Children over
+        /// budget are drawn blue and get a "Loading..." placeholder, so their contents load on
+        /// demand later.
+        /// </summary>
+        private void InsertToTree(TreeNode root, FileItem Item)
+        {
+            int LocalItems;
+            int TempItems;
+            FileItem Item2;
+            string ImageKeyIndex;
+            TreeNode n;
+            Color c;
+            bool Expand;
+            int autoexpand = Settings.AutoExpand;
+            try
+            {
+                List<FileItem> SubItems = Item.SubItems;
+                if (SubItems != null)
+                {
+                    LocalItems = 0;
+                    foreach (FileItem Item3 in SubItems)
+                    {
+                        Item2 = Item3;
+                        n = Item.Node.Nodes.Add(Item2.Name);
+                        Item2.Node = n;
+                        n.Tag = Item2;
+                        if (m_bLoadIcons)
+                        {
+                            if (Item2.bDir)
+                            {
+                                Item2.Node.SelectedImageKey = "Folderselect";
+                                Item2.Node.ImageKey = "Folder";
+                            }
+                            else
+                            {
+                                ImageKeyIndex = GetExtensionImage(Item2.Name, true);
+                                Item2.Node.SelectedImageKey = ImageKeyIndex;
+                                Item2.Node.ImageKey = ImageKeyIndex;
+                            }
+                        }
+                        Expand = false;
+                        // LocalItems grows only for children that expand, so a large sibling that
+                        // is skipped does not use up the budget of the later, smaller siblings.
+                        TempItems = LocalItems + Item2.nContainingItems;
+                        if (TempItems < autoexpand)
+                        {
+                            Expand = true;
+                        }
+                        else
+                        {
+                            if (Item2.SubItems != null)
+                            {
+                                // The placeholder is added only to children that have SubItems, so
+                                // plain files show no expand box.
+                                Item2.Node.Nodes.Add("Loading...");
+                            }
+                            c = Color.Blue;
+                            Item2.Node.ForeColor = c;
+                            continue;
+                        }
+
+                        LocalItems = TempItems;
+                        if (Item2.SubItems != null)
+                        {
+                            InsertToTree(root, Item2);
+                        }
+                        Item2.Node.Expand();
+                    }
+                }
+            }
+            catch (Exception er)
+            {
+                System.Diagnostics.Trace.Write(er.ToString());
+            }
+        }
+
+
+        #region ereignisbehandlungs-Funktionen
+
+        #region Hauptfenster
+
+        #region Menueeinträge
+        private void exitbutton_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+
+        /// <summary>
+        /// Order matters. Settings must be loaded before any handler reads it. The search button
+        /// stays disabled until backgroundDrivesSearcher has filled Drives and the image cache,
+        /// because search, tree images and the drive menu all depend on them.
+        /// </summary>
+        private void MainForm_Load(Object sender, EventArgs e)
+        {
+            if (LoadInBackground)
+            {
+                WindowState = FormWindowState.Minimized;
+                Hide();
+            }
+            Settings = new SettingsClass();
+            Settings.DecryptRegKey();
+
+            // Assigning the property to itself goes through its setter, which looks intended to
+            // reapply the startup setting, for example to rewrite it to the system.
+            Settings.LoadOnStartup = Settings.LoadOnStartup;
+
+            m_bLoadIcons = (Settings.IconsToFiles != 0 ? true : false);
+            UpdateUpdateInfos();
+            buttonsearch.Enabled = false;
+            AcceptButton = buttonsearch;
+            if (!m_bLoadIcons)
+            {
+                OutputTree.ImageList = null;
+            }
+            // -1 marks an unset value. It is replaced once with a hash of a new random GUID, which
+            // gives each installation its own persisted number.
+            if (Settings.RegSettings == -1)
+            {
+                Guid g = new Guid();
+                g = Guid.NewGuid();
+                Settings.RegSettings = (int)Settings.MyHash(g.ToString());
+            }
+
+
+            if ((Settings.DecryptedInfo3 & 15) == 14)
+            {
+                registrierenToolStripMenuItem.Visible = false;
+                nTFSucheKaufenToolStripMenuItem.Visible = false;
+                toolStripSeparator8.Visible = false;
+            }
+          
+
+            backgroundDrivesSearcher.RunWorkerAsync();
+            
+            
+            ChangeHotKey();
+            if (Settings.OnlineUpdate != 0)
+            {
+                backgroundUpdater.RunWorkerAsync();
+            }
+        }
+
+
+        /// <summary>
+        /// Right-click on the tree is handled only when the low four bits of DecryptedInfo3 equal
+        /// 14. The path is built by walking up to the root. A '\' is inserted only below drive
+        /// level, because drive node text is expected to end with its own separator, for example
+        /// "C:\" + "dir" + "\" + "file".
+        /// </summary>
+        private void Tree_Click(Object sender, EventArgs e)
+        {
+            // Only With Premium Version
+            if ((Settings.DecryptedInfo3 & 15) == 14)
+            {
+                MouseEventArgs me = (MouseEventArgs)e;
+                if (me.Button == MouseButtons.Right)
+                {
+                    Point mousePoint = me.Location;
+                    TreeNode MyNode = OutputTree.GetNodeAt(mousePoint);
+                    string Dateiname = "";
+                    if (MyNode != null)
+                    {
+                        while (true)
+                        {
+                            Dateiname = MyNode.Text + Dateiname;
+                            MyNode = MyNode.Parent;
+                            if (MyNode == null) break;
+                            if (MyNode.Parent != null)
+                            {
+                                Dateiname = "\\" + Dateiname;
+                            }
+                        }
+                    }
+                    if (Settings.ShowSimpleContextMenu != 0)
+                    {
+                        Point po = me.Location;
+                        // The click point is relative to OutputTree, but PointToScreen on the form
+                        // maps it from the form's client area, so the menu is offset by the tree's
+                        // position.
+                        Point pPoint = PointToScreen(po);
+                        OpenSimpleContextMenu(Dateiname, pPoint);
+                    }
+                    else
+                    {
+                        Point po = me.Location;
+                        Point pPoint = PointToScreen(po);
+                        OpenContextMenu(Dateiname, pPoint);
+                    }
+                }
+            }
+        }
+
+
+        private unsafe void OpenContextMenu(String Filename, ValueType p)
+        {
+            DoShellAction(Filename, p, 0);
+        }
+
+
+        /// <summary>
+        /// Adds one checkable entry per drive after the fixed entries. Each DriveItem keeps a
+        /// reference to its entry, so DriveItemMenuItem_Click and the rescan can find and remove
+        /// it. Drives where searching is not possible are shown disabled and unchecked, with the
+        /// reason as a tooltip.
+        /// </summary>
+        private void LoadLaufwerkeMenu()
+        {
+            ToolStripMenuItem m_ContextMenu;
+
+            
+            if (Drives != null)
+            {
+                foreach (DriveItem d in Drives)
+                {
+                    m_ContextMenu = (ToolStripMenuItem)laufwerkeToolStripMenuItem.DropDownItems.Add(d.DriveName);
+                    d.MenuItem = m_ContextMenu;
+                    m_ContextMenu.Tag = d;
+                    m_ContextMenu.Checked = d.Parent.Settings[d.DriveName];
+                    m_ContextMenu.Click += DriveItemMenuItem_Click;
+                    m_ContextMenu.Image = SystemImageList.Images[GetExtensionImage(d.DriveName, false)];
+                    if (!d.SearchingPossible)
+                    {
+                        m_ContextMenu.Enabled = false;
+                        m_ContextMenu.Checked = false;
+                        m_ContextMenu.ToolTipText = d.Explain;
+                    }
+                }
+            }
+
+        }
+
+        private void testToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+
+        }
+
+
+        private void beendenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            bShutdown = true;
+            Close();
+        }
+
+
+        private void laufwerkeToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+
+        }
+
+
+        private void druckenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            if (printDialog1.ShowDialog(this) == DialogResult.OK)
+            {
+                printDocument1.Print();
+            }
+        }
+
+
+        /// <summary>
+        /// Called once per page. LastPageStartIndex carries the next line between calls and is
+        /// reset in BeginPrint. Each line is indented by Depth * 2 icon widths, for example 32 px
+        /// per level with 16 px icons. A vertical guide is drawn for every ancestor level, from the
+        /// previous line's midpoint (NewTop) down to this line's midpoint (GoldenCut). A line that
+        /// would cross the bottom margin ends the page and is printed first on the next page.
+        /// </summary>
+        private void printDocument1_PrintPage(Object sender, PrintPageEventArgs e)
+        {
+            float LastPageTop = 0, LastT = 0;
+            if ((RootItem != null) && (PrintLines != null))
+            {
+                Graphics g = e.Graphics;
+                Rectangle raender = e.MarginBounds;
+                float t = raender.Top;
+                SolidBrush myBrush = new SolidBrush(Color.Black);
+                Pen LinePen = new Pen(Color.Gray);
+                System.Drawing.Size PictureSize = SystemImageList.ImageSize;
+                int PictureWide = PictureSize.Width;
+                int DepthWide = PictureWide * 2;
+                float NewTop = t;
+                Image LPImage = null;
+                PrinterLine Line;
+                while (t <= raender.Bottom)
+                {
+                    // No check is made that PrintLines has any entries. An empty result list would
+                    // throw here, which the bound check below does not cover.
+                    Line = PrintLines[LastPageStartIndex];
+                    Rectangle i = e.MarginBounds;
+                    int LineLeft = i.Left + Line.Depth * DepthWide;
+                    i = e.MarginBounds; 
+                    SizeF TextSize = g.MeasureString(Line.Name, Font, i.Right - LineLeft);
+                    i = e.MarginBounds;
+                    if ((TextSize.Height + t) >= i.Bottom) break;
+
+                    i = e.MarginBounds;
+                    int j = e.MarginBounds.Right;
+                    Rectangle v = e.MarginBounds;
+                    float h = LineLeft;
+                    RectangleF l = new RectangleF((float)h, (float)t, (float)j, (float)i.Bottom);
+                    float GoldenCut = (float)(TextSize.Height * 0.5 + t);
+                    i = e.MarginBounds;
+                    float x = i.Left;
+                    int StrichIndex = 0;
+                    if (0 < Line.Depth)
+                    {
+                        float Half = PictureWide / 2;
+                        int si = 0;
+                        do
+                        {
+                            v = e.MarginBounds;
+                            x = (float)((float)v.Left + (float)si - Half);
+                            g.DrawLine(LinePen, x, NewTop, x, GoldenCut);
+                            StrichIndex++;
+                            si += DepthWide;
+                        } while (StrichIndex < Line.Depth);
+                    }
+
+                    g.DrawLine(LinePen, x, GoldenCut, h, GoldenCut);
+                    NewTop = GoldenCut;
+                    g.DrawImage(SystemImageList.Images[Line.Image], LineLeft - PictureWide - 2, t);
+                    g.DrawString(Line.Name, Font, myBrush, l);
+                    // Each icon is drawn again at the previous line's position, after the guide
+                    // lines of the current line, so the icon sits above any guide that was drawn
+                    // across it.
+                    if (LPImage != null)
+                    {
+                        g.DrawImage(LPImage, LastT, LastPageTop);
+                    }
+                    LPImage = SystemImageList.Images[Line.Image];
+                    LastT = (float)(h - (float)PictureWide - 2);
+                    LastPageTop = t;
+                    t = (float)(TextSize.Height + 2 + t);
+                    LastPageStartIndex++;
+                    // Returning without setting HasMorePages ends the print job once all lines are
+                    // drawn.
+                    if (LastPageStartIndex >= PrintLines.Count) return;
+
+                    i = e.MarginBounds;
+                } ;
+
+                e.HasMorePages = true;
+            }
+        }
+
+
+        /// <summary>
+        /// Flattens the result tree into print and export lines in depth-first order, which is the
+        /// same order the tree shows. Drives at depth 0 use the image keyed by their own name,
+        /// folders use "Folder", and files use the extension image. The keys must already be in
+        /// SystemImageList, because IndexOfKey returns -1 for a missing key.
+        /// </summary>
+        private void EnumLines(FileItem Parent, int depth)
+        {
+            if (Parent != null)
+            {
+                PrinterLine NewLine;
+                FileItem p;
+                foreach (FileItem p1 in Parent.SubItems)
+                {
+                    p = p1 as FileItem;
+                    NewLine = new PrinterLine();
+                    NewLine.Name = p.Name;
+                    NewLine.Depth = depth;
+                    NewLine.Item = p;
+                    if (depth == 0)
+                    {
+                        NewLine.Image = SystemImageList.Images.IndexOfKey(p.Name);
+                    }
+                    else if (p.bDir)
+                    {
+                        NewLine.Image = SystemImageList.Images.IndexOfKey("Folder");
+                    }
+                    else
+                    {
+                        NewLine.Image = SystemImageList.Images.IndexOfKey(GetExtensionImage(p.Name, true));
+                    }
+
+
+                    PrintLines.Add(NewLine);
+                    if (p.SubItems != null)
+                    {
+                        EnumLines(p, depth + 1);
+                    }
+                }
+            }
+
+        }
+
+
+        /// <summary>
+        /// The "none" and "all" entries set every drive. Any other sender toggles the one drive
+        /// whose entry was clicked. The check mark is always read back from Settings after the
+        /// write, so it shows what was actually stored.
+        /// </summary>
+        private void DriveItemMenuItem_Click(Object sender, EventArgs e)
+        {
+            if (sender == keineToolStripMenuItem)
+            {
+                foreach (DriveItem m_ContextMenu in Drives)
+                {
+                    m_ContextMenu.Parent.Settings[m_ContextMenu.DriveName] = false;
+                    byte NewByte = (byte)(m_ContextMenu.Parent.Settings[m_ContextMenu.DriveName] ? 1 : 0);
+                    m_ContextMenu.MenuItem.Checked = NewByte != 0;
+                }
+            }
+            else if (sender == alleToolStripMenuItem)
+            {
+                foreach (DriveItem z in Drives)
+                {
+                    z.Parent.Settings[z.DriveName] = true;
+                    byte NewByte = (byte)(z.Parent.Settings[z.DriveName] ? 1 : 0);
+                    z.MenuItem.Checked = NewByte != 0;
+                }
+            }
+            else
+            {
+                foreach (DriveItem m_ContextMenu in Drives)
+                {
+                    if (m_ContextMenu.MenuItem == sender)
+                    {
+                        m_ContextMenu.Parent.Settings[m_ContextMenu.DriveName] = !m_ContextMenu.Parent.Settings[m_ContextMenu.DriveName];
+                        byte NewByte = (byte)(m_ContextMenu.Parent.Settings[m_ContextMenu.DriveName] ? 1 : 0);
+                        m_ContextMenu.MenuItem.Checked = NewByte != 0;
+                    }
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// Writes one full path per line for files and for empty folders only. A folder that has
+        /// children is not written, because its path appears within its children's paths. The drive
+        /// name is prefixed with no separator, so it must already end in one, for example "C:\" +
+        /// "dir\file.txt".
+        /// </summary>
+        private void alsTextDateiToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            if (RootItem != null)
+            {
+                if (saveTxTFileDialog.ShowDialog() == DialogResult.OK)
+                {
+                    System.IO.StreamWriter sw;
+                    System.IO.Stream s = saveTxTFileDialog.OpenFile();
+                    sw = new System.IO.StreamWriter(s, Encoding.Default);
+                    PrintLines = new List<PrinterLine>();
+                    EnumLines(RootItem, 0);
+                    LastPageStartIndex = 0;
+                    string Pfad;
+                    FileItem p;
+                    FileItem tmp;
+                    foreach (PrinterLine Pl in PrintLines)
+                    {
+                        tmp = Pl.Item;
+                        p = tmp;
+                        // Folders with children are skipped. Items whose parent is null, which is
+                        // only the root, are also skipped.
+                        if ((!p.bDir) || (p.SubItems == null))
+                        {
+                            Pfad = tmp.Name;
+                            p = p.Parent;
+                            if (p != null)
+                            {
+                                if (p.Parent != null)
+                                {
+                                    do
+                                    {
+                                        Pfad = p.Name + "\\" + Pfad;
+                                        p = p.Parent;
+                                    } while (p.Parent != null);
+                                }
+                                Pfad = p.Name + Pfad;
+                                sw.WriteLine(Pfad);
+                            }
+                        }
+                    }
+                    sw.Close();
+                    s.Close();
+                    IDisposable disposable;
+                    if ((disposable = PrintLines as IDisposable) != null)
+                    {
+                        disposable.Dispose();
+                    }
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// Icons are written as PNG files into a "&lt;name&gt;_files" folder beside the HTML file,
+        /// and the page refers to them by that folder's relative name. The key is shortened up to
+        /// its first '.', '\' becomes '_' and ':' becomes 'D', for example the key "C:\" gives
+        /// "CD_.png". PrintHTML must apply exactly the same mapping, or the img links break.
+        /// </summary>
+        private void alsHtmlDateiToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            if ((RootItem != null) && (saveHtmlFileDialog.ShowDialog() == DialogResult.OK))
+            {
+                System.IO.StreamWriter sw;
+                string fn = saveHtmlFileDialog.FileName;
+                // Throws if the chosen name has no '.'. The save dialog's DefaultExt normally adds
+                // one.
+                string Files = fn.Substring(0, fn.LastIndexOf('.')) + "_files";
+                Directory.CreateDirectory(Files);
+                string Relative = Files.Substring(Files.LastIndexOf('\\') + 1);
+                Files += Path.DirectorySeparatorChar;
+                foreach (string KeyString in SystemImageList.Images.Keys)
+                {
+                    Image m_ContextMenu = SystemImageList.Images[KeyString];
+                    string ModeKeyString = KeyString.Substring(KeyString.IndexOf('.') + 1);
+                    ModeKeyString = ModeKeyString.Replace('\\', '_');
+                    ModeKeyString = ModeKeyString.Replace(':', 'D');
+                    string CompProg = Files + ModeKeyString + ".png";
+                    m_ContextMenu.Save(CompProg, ImageFormat.Png);
+                }
+                System.IO.Stream s = saveHtmlFileDialog.OpenFile();
+                sw = new System.IO.StreamWriter(s, Encoding.Default);
+                sw.Write("<html>");
+                sw.Write("<head>");
+                sw.Write("<title>Search " + System.Net.WebUtility.HtmlEncode(this.SearchRequest) + "</title>");
+                sw.Write("</head>");
+                sw.Write("<script>\t\t\t\t\t\t" +
+                "function Toggle(id)\t\t\t\t\t\t\t\t" +
+                "{\t\t\t\t\t\t\t\t" +
+                "\tvar it = document.getElementById(id);\t\t\t\t\t\t\t" +
+                "\tif(it.style.display == 'none')\t\t\t\t\t\t\t" +
+                "\t\tit.style.display = 'block';\t\t\t\t\t\t" +
+                "\telse\t\t\t\t\t\t\t" +
+                "\t\tit.style.display = 'none';\t\t\t\t\t\t" +
+                "}\t\t\t\t\t\t\t\t" +
+                "</script>\t\t\t\t\t\t" +
+                "\t\t\t\t\t\t\t\t" +
+                "<style>" +
+                "\t\t\t\t\t\t\t\t" +
+                "body { font-family: Arial; }" +
+                ".folder {\t\t\t\t\t\t" +
+                "padding-left: 4mm;\t\t\t\t" +
+                "border-left: 1px dotted black;\t" +
+                "}\t\t\t\t\t\t\t\t" +
+                ".icon { cursor: pointer; }\t\t\t\t\t\t\t\t" +
+                "\t\t\t\t\t\t\t\t" +
+                "\t\t\t\t\t\t\t\t" +
+                "</style>" +
+                "<body>");
+
+                PrintHTML(RootItem, sw, Relative, "");
+
+                sw.Write("</body>");
+                sw.Write("</html>");
+                sw.Close();
+                s.Close();
+            }
+        }
+
+
+        /// <summary>
+        /// Rebuilds the line list and resets the page cursor at each print or preview. Preview and
+        /// printing each start again from the first line.
+        /// </summary>
+        private void printDocument1_BeginPrint(Object sender, PrintEventArgs e)
+        {
+            if (RootItem != null)
+            {
+                PrintLines = new List<PrinterLine>();
+                EnumLines(RootItem, 0);
+                LastPageStartIndex = 0;
+            }
+        }
+
+
+        private void seiteEinrichtenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            pageSetupDialog1.ShowDialog(this);
+        }
+
+
+        private void vorschauToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            printPreviewDialog1.ShowDialog(this);
+        }
+
+
+        private void infoToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            AboutBox AboutDialog = new AboutBox();
+            AboutDialog.ShowDialog(this);
+        }
+
+
+        private void öffnenToolStripMenuItem1_Click(Object sender, EventArgs e)
+        {
+            Show();
+        }
+
+
+        private void beendenToolStripMenuItem1_Click(Object sender, EventArgs e)
+        {
+            bShutdown = true;
+            Close();
+        }
+
+
+        /// <summary>
+        /// Closing only hides the window when tray minimise is on, unless the user chose Exit
+        /// (bShutdown) or Windows is shutting down. Cancelling a close during shutdown would block
+        /// logoff. A running search is flagged to stop, so it does not use the disk while the
+        /// window is hidden.
+        /// </summary>
+        private void MainForm_FormClosing(Object sender, FormClosingEventArgs e)
+        {
+            
+            if ((e.CloseReason != CloseReason.WindowsShutDown) && (!bShutdown) && (Settings.MinimizeToTray != 0))
+            {
+                bCancelSearch = true;
+                e.Cancel = true;
+                Hide();
+            }
+            
+        }
+
+
+        private void minimierenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            Hide();
+        }
+
+
+        private void MainForm_VisibleChanged(Object sender, EventArgs e)
+        {
+
+        }
+
+
+        private void trayicon_Click(Object sender, EventArgs e)
+        {
+            Show();
+            BringToFront();
+        }
+
+
+        private void toolStripComboBoxHotkey_DropDownClosed(Object sender, EventArgs e)
+        {
+            ChangeHotKey();
+        }
+
+
+        private void toolStripTextBoxHotkey_KeyPress(Object sender, KeyPressEventArgs e)
+        {
+            ChangeHotKey();
+
+        }
+
+
+        private void MainForm_MinimumSizeChanged(Object sender, EventArgs e)
+        {
+
+        }
+
+
+        private void MainForm_Leave(Object sender, EventArgs e)
+        {
+
+        }
+
+
+        /// <summary>
+        /// Re-registers the global hotkey from the current settings. Id 1 is always unregistered
+        /// first so that a changed key or modifier replaces the old binding and never adds a second
+        /// one. A HotkeyModifier outside 0 to 2 returns after the unregister, which leaves no
+        /// hotkey active.
+        /// </summary>
+        private unsafe void ChangeHotKey()
+        {
+            uint a;
+            HWND__* WindowsHandleDesHauptfenster =(HWND__*)( Handle.ToPointer());
+            Module1.UnregisterHotKey( WindowsHandleDesHauptfenster, 1);
+            int s = Settings.HotkeyModifier;
+            uint HotkeyKeyvalue = (uint)(Settings.HotkeyValue);
+            // Win32 modifier flags: 8 is MOD_WIN, 3 is MOD_ALT|MOD_CONTROL, 6 is
+            // MOD_CONTROL|MOD_SHIFT. Adding a menu choice needs a new case here with the matching
+            // flag sum.
+            switch (s)
+            {
+                case 0:
+                    a = 8;
+                    break;
+                case 1:
+                    a = 3;
+                    break;
+                case 2:
+                    a = 6;
+                    break;
+                default:
+                    return;
+            }
+            int Value;
+            // The return value is not checked, so a key combination already taken by another
+            // program fails silently.
+            Value = Module1.RegisterHotKey(WindowsHandleDesHauptfenster, 1, a, HotkeyKeyvalue);
+        }
+
+        #region HTML hilfsfunktion
+        /// <summary>
+        /// Writes one collapsible div per folder, and Toggle() in the page shows or hides it. Div
+        /// ids come from GetHashCode, so two items with equal hashes would share an id and one icon
+        /// would toggle the wrong folder. Path is the parent path with a trailing '\'. Drive names
+        /// are used as they are, because they already end in a separator.
+        /// </summary>
+        private void PrintHTML(FileItem parent, StreamWriter sw, string Filename, string Path)
+        {
+            if (parent != null)
+            {
+                FileItem p;
+                string h;
+                string l;
+                bool First;
+                string RealPath;
+                string t;
+                string ChildHash = parent.GetHashCode().ToString(); 
+                sw.WriteLine("<div class='folder' id='Node" + ChildHash + "'>");
+                First = false;
+                foreach (FileItem p1 in parent.SubItems)
+                {
+                    p = p1 as FileItem;
+                    if (parent == RootItem)
+                    {
+                        First = true;
+                        l = p.Name;
+                    }
+                    else if (p.bDir)
+                    {
+                        l = "Folder";
+                    }
+                    else
+                    {
+                        l = GetExtensionImage(p.Name, true);
+                    }
+
+                    h = Path + p.Name;
+                    h = "file:///" + h.Replace('\\', '/');
+                    l = l.Substring(l.IndexOf('.') + 1);
+                    l = l.Replace('\\', '_');
+                    l = l.Replace(':', 'D');
+                    RealPath = "\"Node" + p.GetHashCode().ToString() + "\"";
+                    sw.WriteLine("<img class='icon' onclick='Toggle(" + RealPath + ");' src='" + System.Net.WebUtility.HtmlEncode(Filename + "\\" + l + ".png") + "' width='16' height='16'>");
+                    sw.WriteLine("<a href='" + System.Net.WebUtility.HtmlEncode(h) + "'>");
+                    sw.WriteLine(System.Net.WebUtility.HtmlEncode(p.Name));
+                    sw.WriteLine("</a>");
+                    sw.WriteLine("<br>");
+                    if (p.SubItems != null)
+                    {
+                        if (First)
+                        {
+                            t = p.Name;
+                        }
+                        else
+                        {
+                            t = Path + p.Name + "\\";
+                        }
+
+                        PrintHTML(p, sw, Filename, t);
+                    }
+                }
+
+                sw.WriteLine("</div>");
+            }
+        }
+        #endregion
+
+
+
+
+
+        protected override void WndProc(ref Message m)
+        {
+            // Message 786 is WM_HOTKEY, which Windows posts to this window when the hotkey
+            // registered in ChangeHotKey is pressed. The message is consumed here and not passed
+            // to the base class, so the form reappears with the search text selected for
+            // overwriting.
+            if (m.Msg == 786)
+            {
+                Show();
+                searchBox.Focus();
+                searchBox.SelectAll();
+                return;
+            }
+            base.WndProc(ref m);
+        }
+
+
+        /// <summary>
+        /// Runs on SearchStarter's thread, so the 10 ms polling never blocks the UI. bCancelSearch
+        /// is set as well as CancelAsync, which suggests DoSearch watches the flag. The new search
+        /// is only started in StartRealSearch, after the old SearchWorker has fully stopped,
+        /// because SearchWorker cannot run twice at once.
+        /// </summary>
+        protected void WaitForSearchEnding(Object sender, DoWorkEventArgs e)
+        {
+            if (SearchWorker.IsBusy)
+            {
+                ZeitNehmer z = new ZeitNehmer();
+                bCancelSearch = true;
+                SearchWorker.CancelAsync();
+                if (SearchWorker.IsBusy)
+                {
+                    do
+                    {
+                        Module1.Sleep(10);
+                    } while (SearchWorker.IsBusy);
+                }
+                z.PrintTrace("Ende-Wartezeit");
+            }
+        }
+
+
+        /// <summary>
+        /// Runs on the UI thread after the wait. bPrefetch is cleared before the worker starts so
+        /// that OnProgress and LoadResult treat this run as visible and no longer as the silent
+        /// preload. bCancelSearch is reset last, after the worker has been started.
+        /// </summary>
+        protected void StartRealSearch(Object sender, RunWorkerCompletedEventArgs e)
+        {
+
+            bPrefetch = false;
+            Verlauf.Maximum = 100;
+            SearchRequest = searchBox.Text;
+            SearchWorker.RunWorkerAsync(searchBox.Text);
+            searchBox.Enabled = false;
+            bCancelSearch = false;
+
+        }
+
+
+        /// <summary>
+        /// Lazy fill. One child with a null Tag is a placeholder ("load" or "Loading..."). Real
+        /// nodes always carry a FileItem Tag, so this test never mistakes a folder with one real
+        /// entry for a placeholder. The colour goes back to black to mark the node as loaded.
+        /// </summary>
+        protected void OutputTree_BeforeExpand(Object sender, TreeViewCancelEventArgs e)
+        {
+            if ((e.Node.Nodes.Count == 1) && (e.Node.Nodes[0].Tag == null))
+            {
+                OutputTree.BeginUpdate();
+                TreeNode MyNode = e.Node;
+                FileItem MyItem = (FileItem)MyNode.Tag;
+                MyNode.Nodes.RemoveAt(0);
+                Color MyColor = System.Drawing.Color.Black;
+                MyNode.ForeColor = MyColor;
+                InsertToTree(MyNode, (FileItem)MyNode.Tag);
+                OutputTree.EndUpdate();
+            }
+        }
+
+
+        protected void optionenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+
+            OptionsDialog MyDlg = new OptionsDialog(Settings);
+            MyDlg.ShowDialog();
+            ChangeHotKey();
+        }
+
+
+        protected void pfadKopierenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            Clipboard.SetText(SelectedFilename);
+        }
+
+
+        protected void größeToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+
+        }
+
+
+        protected void dateitypToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+
+        }
+
+
+        protected void MainForm_Shown(Object sender, EventArgs e)
+        {
+
+        }
+
+
+        protected void MainForm_StyleChanged(Object sender, EventArgs e)
+        {
+
+        }
+
+
+        /// <summary>
+        /// A minimise, seen here as a location change, is turned into hide-to-tray. WindowState is
+        /// set back to Normal so that a later Show() brings back a normal window and not a
+        /// minimised one.
+        /// </summary>
+        protected void MainForm_LocationChanged(Object sender, EventArgs e)
+        {
+
+            if (WindowState == FormWindowState.Minimized)
+            {
+                Hide();
+                WindowState = FormWindowState.Normal;
+            }
+        }
+
+
+        protected void MainForm_RegionChanged(Object sender, EventArgs e)
+        {
+
+        }
+
+
+        protected void registrierenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            OptionsDialog MyDlg = new OptionsDialog(Settings);
+            MyDlg.Register = true;
+            MyDlg.ShowDialog();
+            ChangeHotKey();
+        }
+
+        /*
+         * Behandlung für die Online Updates
+         */
+
+        protected void backgroundUpdater_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e)
+        {
+            UpdateUpdateInfos();
+        }
+
+
+        /// <summary>
+        /// Runs every 1500 ms while an update is pending. It switches the button between two system
+        /// colours so the notice blinks.
+        /// </summary>
+        protected void timerUpdateIcon_Tick(Object sender, EventArgs e)
+        {
+            {
+                if (toolStripDropDownButton1.BackColor == System.Drawing.SystemColors.Control)
+                {
+                    Color s = System.Drawing.SystemColors.ButtonHighlight;
+                    toolStripDropDownButton1.BackColor = s;
+                }
+                else
+                {
+                    Color m = System.Drawing.SystemColors.Control;
+                    toolStripDropDownButton1.BackColor = m;
+                }
+
+            }
+        }
+
+
+        protected void informationenÜberDasUpdateToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            UpdateInfo u = new UpdateInfo();
+            u.Description = Settings.OnlineUpdateDesc;
+            u.Link = Settings.OnlineUpdateLink;
+            u.Show();
+        }
+
+
+        protected void updateseiteÖffnenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start("http://" + Settings.OnlineUpdateLink);
+        }
+
+
+        /// <summary>
+        /// The timer is started but never stopped here, so hiding the notice leaves it running
+        /// against an invisible button.
+        /// </summary>
+        protected void UpdateUpdateInfos()
+        {
+            if (Settings.OnlineUpdateAvailable != 0)
+            {
+                timerUpdateIcon.Start();
+                toolStripDropDownButton1.Visible = true;
+            }
+            else
+            {
+                toolStripDropDownButton1.Visible = false;
+            }
+        }
+
+
+        protected void benachrichtigungBisZumNächstenUpdateAusschaltenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            Settings.OnlineUpdateAvailable = 0;
+            UpdateUpdateInfos();
+        }
+
+
+        protected void nTFSucheKaufenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start("http://www.vendor.example/link.php?id=ntfsearchbuy");
+        }
+
+
+        protected void supportforumÖffnenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start("http://www.vendor.example/link.php?id=ntfsearchsupport");
+        }
+
+
+        protected void fehlerInSupportforumEintragenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            Assembly SelfAssembly = Assembly.GetExecutingAssembly();
+            System.Diagnostics.Process.Start("http://www.vendor.example/link.php?id=ntfsearchsupportadd&extra=" +  SelfAssembly.ToString());
+        }
+
+
+        /// <summary>
+        /// Runs on a worker thread, so it must not touch controls. Menu and image updates wait for
+        /// RunWorkerCompleted.
+        /// </summary>
+        protected void backgroundDrivesSearcher_DoWork(Object sender, DoWorkEventArgs e)
+        {
+            SearchDrives();
+            LoadShellDLL();
+        }
+
+        /// <summary>
+        /// Runs on the UI thread after the drive scan. "Folder", "Folderselect" and every drive
+        /// image are cached first, because InsertToTree, the printout and the HTML export look them
+        /// up by these keys. Zero in the low four bits of DecryptedInfo3 shows the welcome dialog.
+        /// </summary>
+        protected void backgroundDrivesSearcher_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e)
+        {
+
+            GetExtensionImage("Folder", false);
+            GetExtensionImage("Folderselect", false);
+            foreach (DriveItem d in Drives)
+            {
+                GetExtensionImage(d.DriveName, false); // Hier wird der Image Cache vorbereitet
+            }
+            LoadLaufwerkeMenu();
+            buttonsearch.Enabled = true;
+            if ((Settings.DecryptedInfo3 & 15) == 0)
+            {
+                BegrüßungsDialog MyBegrüßung = new BegrüßungsDialog();
+                MyBegrüßung.ShowDialog();
+            }
+
+            // Preload runs a search with an empty pattern while bPrefetch is true. OnProgress and
+            // LoadResult then ignore it, so the tree and the progress bar stay untouched.
+            if (Settings.Preload != 0)
+            {
+                bPrefetch = true;
+                SearchWorker.RunWorkerAsync("");
+            }
+        }
+
+
+
+        #endregion
+
+        private void neueSucheToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+
+        }
+
+
+        /// <summary>
+        /// A rescan is allowed only while no search or drive scan runs, because both read Drives.
+        /// The old menu entries are removed before Drives is cleared, since they can only be found
+        /// through the DriveItems.
+        /// </summary>
+        private void laufwerkeNeuSuchenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            if (!SearchWorker.IsBusy && !backgroundDrivesSearcher.IsBusy)
+            {
+                foreach (DriveItem d in Drives)
+                {
+                    laufwerkeToolStripMenuItem.DropDownItems.Remove(d.MenuItem);
+                }
+                Drives = null;
+                backgroundDrivesSearcher.RunWorkerAsync();
+            }
+        }
+        #endregion
+        #endregion
+        #endregion
+
+        public SettingsClass Settings;
+
+        int iDriveIndex;
+        int iFolderIndex;
+        List<DriveItem> Drives;
+        public bool LoadInBackground;
+        String SelectedFilename;
+        private String CurrentVolume;
+        private FileItem RootItem;
+        List<PrinterLine> PrintLines;
+        int LastPageStartIndex;
+        Boolean bShutdown;
+        Boolean bPrefetch;
+        Boolean bCancelSearch;
+        string SearchRequest;
+        string SuchZeit;
+        protected Boolean m_bLoadIcons;
+        private TreeView OutputTree;
+        private Button buttonsearch;
+        private Label label1;
+        private TextBox searchBox;
+        private BackgroundWorker SearchWorker;
+        private BackgroundWorker SearchStarter;
+        private ContextMenuStrip contextMenuStrip1;
+        private ToolStripMenuItem öffnenToolStripMenuItem;
+        private ContextMenuStrip m_ContextMenu;
+        private HelpProvider helpProvider1;
+        private MenuStrip menuStrip1;
+        private ToolStripMenuItem testToolStripMenuItem;
+        private ToolStripMenuItem registrierenToolStripMenuItem;
+        private ToolStripContainer toolStripContainer1;
+        private StatusStrip statusStrip1;
+        private ToolStripStatusLabel toolStripStatusLabel1;
+        private ToolStripProgressBar Verlauf;
+        private ToolStripStatusLabel toolStripStatusLaufwerk;
+        private ToolStripStatusLabel toolStripStatusLabel2;
+        private ToolStripMenuItem neueSucheToolStripMenuItem;
+        private ToolStripMenuItem exportierenToolStripMenuItem;
+        private ToolStripMenuItem beendenToolStripMenuItem;
+        private ToolStripMenuItem optionenToolStripMenuItem;
+        private ToolStripMenuItem hilfeToolStripMenuItem;
+        private ToolStripMenuItem infoToolStripMenuItem;
+        private ToolStripMenuItem alsTextDateiToolStripMenuItem;
+        private ToolStripMenuItem alsHtmlDateiToolStripMenuItem;
+        private ToolStripSeparator toolStripSeparator1;
+        private ToolStripMenuItem laufwerkeToolStripMenuItem;
+        private ToolStripMenuItem keineToolStripMenuItem;
+        private ToolStripMenuItem alleToolStripMenuItem;
+        private ToolStripSeparator toolStripSeparator2;
+        private ToolStripMenuItem druckenToolStripMenuItem;
+        private System.Drawing.Printing.PrintDocument printDocument1;
+        private ToolStripStatusLabel toolStripStatusTime;
+        private SaveFileDialog saveHtmlFileDialog;
+        private NotifyIcon trayicon;
+        private PrintPreviewDialog printPreviewDialog1;
+        private ImageList SystemImageList;
+        private ToolStripSeparator toolStripSeparator3;
+        private ToolStripMenuItem seiteEinrichtenToolStripMenuItem;
+        private ToolStripMenuItem vorschauToolStripMenuItem;
+        private PrintDialog printDialog1;
+        private PageSetupDialog pageSetupDialog1;
+        private SaveFileDialog saveTxTFileDialog;
+        private ContextMenuStrip contextTrayMenu;
+        private ToolStripMenuItem öffnenToolStripMenuItem1;
+        private ToolStripSeparator toolStripSeparator4;
+        private ToolStripMenuItem beendenToolStripMenuItem1;
+        private ContextMenuStrip contextMenuSimple;
+        private ToolStripMenuItem öffnenToolStripMenuItem2;
+        private ToolStripMenuItem eigenschaftZeile1ToolStripMenuItem;
+        private ToolStripMenuItem eigenschaftZeile2ToolStripMenuItem;
+        private ToolStripMenuItem eigenschaftZeile3ToolStripMenuItem;
+        private ToolStripMenuItem eigenschaftZeile5ToolStripMenuItem;
+        private ToolStripMenuItem eigenschaftZeile4ToolStripMenuItem;
+        private ToolStripMenuItem suchenToolStripMenuItem;
+        private ToolStripMenuItem öffnenMitToolStripMenuItem1;
+        private ToolStripMenuItem öffnenMitToolStripMenuItem;
+        private ToolStripMenuItem pfadKopierenToolStripMenuItem;
+        private ToolStripMenuItem druckenToolStripMenuItem1;
+        private ToolStripSeparator toolStripSeparator7;
+        private ToolStripSeparator toolStripSeparator6;
+        private ToolStripMenuItem eigenschaftenToolStripMenuItem;
+        private ToolStripMenuItem eigenschaftenToolStripMenuItem1;
+        private ToolStripMenuItem fehlerInSupportforumEintragenToolStripMenuItem;
+        private ToolStripMenuItem supportforumÖffnenToolStripMenuItem;
+        private ToolStripSeparator toolStripSeparator8;
+        private ToolStripMenuItem minimierenToolStripMenuItem;
+        private ToolStripSeparator toolStripSeparator5;
+        private ToolStripDropDownButton toolStripDropDownButton1;
+        private ToolStripMenuItem benachrichtigungBisZumNächstenUpdateAusschaltenToolStripMenuItem;
+        private System.Windows.Forms.Timer timerUpdateIcon;
+        private ToolStripMenuItem updateseiteÖffnenToolStripMenuItem;
+        private ToolStripMenuItem informationenÜberDasUpdateToolStripMenuItem;
+        private System.ComponentModel.BackgroundWorker backgroundUpdater;
+        private ToolStripSeparator toolStripSeparator9;
+        private ToolStripMenuItem nTFSucheKaufenToolStripMenuItem;
+        private System.ComponentModel.BackgroundWorker backgroundDrivesSearcher;
+        private ToolStripMenuItem laufwerkeNeuSuchenToolStripMenuItem;
+        private System.ComponentModel.IContainer components;
+
+        /// <summary>
+        /// Designer components, which include the tray icon, are disposed only on explicit
+        /// disposal. base.Dispose runs in finally, so it still runs when a component throws while
+        /// being disposed.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    if (components != null)
+                    {
+                        components.Dispose();
+                    }
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+                return;
+            }
+            base.Dispose(false);
+        }
+
+        #endregion
+    }
+}
