@@ -569,6 +569,7 @@ namespace NTFSearch
             // 
             this.trayicon.Icon = ((System.Drawing.Icon)(resources.GetObject("trayicon.Icon")));
             this.trayicon.Text = "NTFSearch";
+            this.trayicon.ContextMenuStrip = this.contextTrayMenu;
             this.trayicon.Visible = true;
             this.trayicon.Click += new System.EventHandler(this.trayicon_Click);
             // 
@@ -1032,6 +1033,357 @@ namespace NTFSearch
         }
 
 
+        /// <summary>
+        /// Fills Drives with one DriveItem per drive letter that Windows reports, and reads each
+        /// boot sector: only an NTFS volume can be searched, any other drive gets the reason in
+        /// Explain. Runs on a worker thread and never throws, because the completion handler
+        /// walks Drives.
+        /// </summary>
+        private void SearchDrives()
+        {
+            List<DriveItem> NeueDrives = new List<DriveItem>();
+            uint Maske = Module1.GetLogicalDrives();
+            for (int i = 0; i < 26; i++)
+            {
+                if ((Maske & (1u << i)) == 0) continue;
+                DriveItem d = new DriveItem();
+                d.DriveName = (char)('A' + i) + ":\\";
+                d.DrivePath = "\\\\.\\" + (char)('A' + i) + ":";
+                d.Parent = this;
+                try
+                {
+                    using (FileStream Laufwerk = OpenVolume(d))
+                    {
+                        byte[] Boot = ReadVolume(Laufwerk, 0, 512);
+                        d.SearchingPossible = (Encoding.ASCII.GetString(Boot, 3, 8) == "NTFS    ");
+                        d.VolumeID = BitConverter.ToUInt64(Boot, 0x48).ToString("X");
+                        if (!d.SearchingPossible) d.Explain = "Kein NTFS-Laufwerk";
+                    }
+                }
+                catch (Exception er)
+                {
+                    d.Explain = "Das Laufwerk kann nicht geöffnet werden (Administratorrechte?): " + er.Message;
+                }
+                NeueDrives.Add(d);
+            }
+            Drives = NeueDrives;
+        }
+
+
+        /// <summary>
+        /// Loads the shell library that the icons come from on the worker thread, so the first
+        /// icon lookup on the UI thread does not wait for it.
+        /// </summary>
+        private void LoadShellDLL()
+        {
+            if (Module1.LoadLibrary("shell32.dll") == IntPtr.Zero)
+            {
+                System.Diagnostics.Trace.WriteLine("shell32.dll kann nicht geladen werden");
+            }
+        }
+
+
+        private FileStream OpenVolume(DriveItem d)
+        {
+            // GENERIC_READ, FILE_SHARE_READ | FILE_SHARE_WRITE, OPEN_EXISTING
+            Microsoft.Win32.SafeHandles.SafeFileHandle h = Module1.CreateFile(d.DrivePath, 0x80000000, 3, IntPtr.Zero, 3, 0, IntPtr.Zero);
+            if (h.IsInvalid) throw new IOException(d.DrivePath + " kann nicht geöffnet werden");
+            return new FileStream(h, FileAccess.Read);
+        }
+
+
+        private static byte[] ReadVolume(FileStream Laufwerk, long Position, int Anzahl)
+        {
+            byte[] Puffer = new byte[Anzahl];
+            ReadVolume(Laufwerk, Position, Puffer, 0, Anzahl);
+            return Puffer;
+        }
+
+
+        private static void ReadVolume(FileStream Laufwerk, long Position, byte[] Puffer, int Offset, int Anzahl)
+        {
+            Laufwerk.Position = Position;
+            int n;
+            for (int Gelesen = 0; Gelesen < Anzahl; Gelesen += n)
+            {
+                n = Laufwerk.Read(Puffer, Offset + Gelesen, Anzahl - Gelesen);
+                if (n <= 0) throw new EndOfStreamException();
+            }
+        }
+
+
+        /// <summary>
+        /// Returns the SystemImageList key for a name, and adds the shell's small icon under it
+        /// the first time. A file's key is its extension (".text"; "." for every file without
+        /// one); any other name is its own key: "Folder", "Folderselect" or a drive ("C:\").
+        /// </summary>
+        private string GetExtensionImage(string Name, bool bFile)
+        {
+            string Key = Name;
+            uint Attribute = 0;
+            uint Flags = 0x101; // SHGFI_ICON | SHGFI_SMALLICON
+            if (bFile)
+            {
+                int Punkt = Name.LastIndexOf('.');
+                Key = (Punkt >= 0) ? Name.Substring(Punkt) : ".";
+                Attribute = 0x80; // FILE_ATTRIBUTE_NORMAL
+                Flags |= 0x10;    // SHGFI_USEFILEATTRIBUTES: the extension alone
+            }
+            else if (Name.StartsWith("Folder"))
+            {
+                Attribute = 0x10; // FILE_ATTRIBUTE_DIRECTORY
+                Flags |= (Name == "Folderselect") ? 0x12u : 0x10u; // SHGFI_OPENICON for the open one
+            }
+            if (!SystemImageList.Images.ContainsKey(Key))
+            {
+                SHFILEINFO Info = new SHFILEINFO();
+                Module1.SHGetFileInfo(Key, Attribute, ref Info, (uint)Marshal.SizeOf(Info), Flags);
+                SystemImageList.Images.Add(Key, Icon.FromHandle(Info.hIcon));
+            }
+            return Key;
+        }
+
+
+        /// <summary>
+        /// SearchWorker's job; the argument is the pattern. With EnableRegex set it is a regular
+        /// expression, else a wildcard over the whole name ('*' any run, '?' one character), both
+        /// ignoring case; the empty pattern of the preload matches nothing. The result is a root
+        /// whose SubItems hold one item per searched drive, with the matches under their folders.
+        /// A drive that cannot be read is traced and left out, and a cancel returns what was found
+        /// so far, so e.Result always holds the root.
+        /// </summary>
+        private void DoSearch(Object sender, DoWorkEventArgs e)
+        {
+            BackgroundWorker Worker = (BackgroundWorker)sender;
+            ZeitNehmer z = new ZeitNehmer();
+            DateTime Start = DateTime.Now;
+            string Muster = (string)e.Argument;
+            FileItem Root = new FileItem();
+            Root.bDir = true;
+            Root.SubItems = new List<FileItem>();
+            try
+            {
+                Regex r = null;
+                if (Muster.Length > 0)
+                {
+                    if (Settings.EnableRegex == 0)
+                    {
+                        Muster = "^" + Regex.Escape(Muster).Replace("\\*", ".*").Replace("\\?", ".") + "$";
+                    }
+                    r = new Regex(Muster, RegexOptions.IgnoreCase);
+                }
+                foreach (DriveItem d in Drives)
+                {
+                    if (bCancelSearch || Worker.CancellationPending) break;
+                    if (!d.SearchingPossible || !d.Search) continue;
+                    FileItem Laufwerk = new FileItem();
+                    Laufwerk.Name = d.DriveName;
+                    Laufwerk.bDir = true;
+                    Laufwerk.SubItems = new List<FileItem>();
+                    try
+                    {
+                        SearchVolume(d, r, Laufwerk, Worker);
+                        Root.SubItems.Add(Laufwerk);
+                    }
+                    catch (Exception er)
+                    {
+                        System.Diagnostics.Trace.WriteLine(d.DriveName + ": " + er.ToString());
+                    }
+                }
+            }
+            catch (Exception er)
+            {
+                System.Diagnostics.Trace.WriteLine(er.ToString());
+            }
+            z.PrintTrace("Suche");
+            SuchZeit = String.Format("{0:0.00} s", (DateTime.Now - Start).TotalSeconds);
+            if (!bPrefetch)
+            {
+                RootItem = Root;
+            }
+            e.Result = Root;
+        }
+
+
+        /// <summary>
+        /// Reads the drive's MFT (progress -1), then matches its records (progress 0, then the
+        /// percent done whenever it changes) and hangs each match under its folders up to the
+        /// drive item, whose record is 5. Each folder appears once; nContainingItems of every
+        /// item above a match counts it.
+        /// </summary>
+        private void SearchVolume(DriveItem d, Regex r, FileItem Laufwerk, BackgroundWorker Worker)
+        {
+            string[] Namen;
+            long[] Eltern;
+            byte[] Flags;
+            CurrentVolume = d.DriveName;
+            Worker.ReportProgress(-1);
+            using (FileStream fs = OpenVolume(d))
+            {
+                ReadMFT(fs, out Namen, out Eltern, out Flags, Worker);
+            }
+            Worker.ReportProgress(0);
+            Dictionary<long, FileItem> Ordner = new Dictionary<long, FileItem>();
+            Ordner[5] = Laufwerk;
+            int Prozent = 0;
+            for (long i = 0; (i < Namen.Length) && (r != null); i++)
+            {
+                if (bCancelSearch || Worker.CancellationPending) break;
+                int p = (int)((i + 1) * 100 / Namen.Length);
+                if (p != Prozent)
+                {
+                    Prozent = p;
+                    Worker.ReportProgress(p);
+                }
+                if ((i == 5) || (Namen[i] == null) || !r.IsMatch(Namen[i])) continue;
+                FileItem Item;
+                if (!Ordner.TryGetValue(i, out Item))
+                {
+                    Item = new FileItem();
+                    Item.Name = Namen[i];
+                    Item.bDir = (Flags[i] & 2) != 0;
+                    if (Item.bDir) Ordner[i] = Item;
+                    Item.Parent = GetFolderItem(Eltern[i], Ordner, Namen, Eltern);
+                    Item.Parent.SubItems.Add(Item);
+                }
+                for (FileItem f = Item.Parent; f != null; f = f.Parent)
+                {
+                    f.nContainingItems++;
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// The folder item of record Nr, made with the folders above it the first time it is
+        /// asked for. A parent outside the MFT, or not in use, stands for the drive.
+        /// </summary>
+        private FileItem GetFolderItem(long Nr, Dictionary<long, FileItem> Ordner, string[] Namen, long[] Eltern)
+        {
+            FileItem f;
+            if ((Nr >= Namen.Length) || (Namen[Nr] == null)) Nr = 5;
+            if (!Ordner.TryGetValue(Nr, out f))
+            {
+                f = new FileItem();
+                f.Name = Namen[Nr];
+                f.bDir = true;
+                Ordner[Nr] = f;
+                f.Parent = GetFolderItem(Eltern[Nr], Ordner, Namen, Eltern);
+                f.Parent.SubItems.Add(f);
+            }
+            if (f.SubItems == null) f.SubItems = new List<FileItem>();
+            return f;
+        }
+
+
+        /// <summary>
+        /// Reads every record of the volume's MFT. For each record number: its name (null for a
+        /// record not in use, an extension record or one without a name), its parent's record
+        /// number and its header flags (0x01 in use, 0x02 directory). The boot sector gives the
+        /// MFT's place and the record size; record 0 ($MFT) gives the MFT's extents (the runs of
+        /// its unnamed $DATA attribute) and its length.
+        /// </summary>
+        private void ReadMFT(FileStream fs, out string[] Namen, out long[] Eltern, out byte[] Flags, BackgroundWorker Worker)
+        {
+            byte[] Boot = ReadVolume(fs, 0, 512);
+            long ClusterSize = BitConverter.ToUInt16(Boot, 0x0B) * Boot[0x0D];
+            sbyte ClustersPerRecord = (sbyte)Boot[0x40];
+            int RecordSize = (ClustersPerRecord < 0) ? (1 << -ClustersPerRecord) : (int)(ClustersPerRecord * ClusterSize);
+            byte[] Record = ReadVolume(fs, BitConverter.ToInt64(Boot, 0x30) * ClusterSize, RecordSize);
+            if (!Fixup(Record, 0, RecordSize)) throw new InvalidDataException("$MFT: kein gültiger Eintrag");
+            int a = BitConverter.ToUInt16(Record, 0x14);
+            while ((BitConverter.ToUInt32(Record, a) != 0x80) || (Record[a + 9] != 0) || (Record[a + 8] == 0))
+            {
+                if ((BitConverter.ToUInt32(Record, a) == 0xFFFFFFFF) || (BitConverter.ToUInt32(Record, a + 4) == 0))
+                    throw new InvalidDataException("$MFT: keine $DATA");
+                a += (int)BitConverter.ToUInt32(Record, a + 4);
+            }
+            long nRecords = BitConverter.ToInt64(Record, a + 0x30) / RecordSize;
+            Namen = new string[nRecords];
+            Eltern = new long[nRecords];
+            Flags = new byte[nRecords];
+
+            byte[] Puffer = new byte[RecordSize * 256];
+            int Gefuellt = 0;
+            long Nr = 0;
+            long Lcn = 0;
+            for (int p = a + BitConverter.ToUInt16(Record, a + 0x20); (Record[p] != 0) && (Nr < nRecords); )
+            {
+                // A run: its length and its start relative to the run before, in clusters
+                int LenBytes = Record[p] & 0xF, OffBytes = Record[p] >> 4;
+                long Len = 0, Off = 0;
+                for (int k = LenBytes; k > 0; k--) Len = (Len << 8) | Record[p + k];
+                for (int k = OffBytes; k > 0; k--) Off = (Off << 8) | Record[p + LenBytes + k];
+                if ((OffBytes > 0) && (OffBytes < 8) && ((Record[p + LenBytes + OffBytes] & 0x80) != 0)) Off -= 1L << (8 * OffBytes);
+                p += 1 + LenBytes + OffBytes;
+                Lcn += Off;
+                long Pos = Lcn * ClusterSize;
+                for (long Rest = Len * ClusterSize; (Rest > 0) && (Nr < nRecords); )
+                {
+                    if (bCancelSearch || Worker.CancellationPending) return;
+                    int n = (int)Math.Min(Rest, Puffer.Length - Gefuellt);
+                    ReadVolume(fs, Pos, Puffer, Gefuellt, n);
+                    Pos += n;
+                    Rest -= n;
+                    Gefuellt += n;
+                    int Ganze = Gefuellt / RecordSize;
+                    for (int k = 0; (k < Ganze) && (Nr < nRecords); k++, Nr++)
+                    {
+                        ReadRecord(Puffer, k * RecordSize, RecordSize, Nr, Namen, Eltern, Flags);
+                    }
+                    // A record split between two runs waits at the start for its rest
+                    Buffer.BlockCopy(Puffer, Ganze * RecordSize, Puffer, 0, Gefuellt - Ganze * RecordSize);
+                    Gefuellt -= Ganze * RecordSize;
+                }
+            }
+        }
+
+
+        private static void ReadRecord(byte[] b, int o, int RecordSize, long Nr, string[] Namen, long[] Eltern, byte[] Flags)
+        {
+            // "FILE", the in-use flag, and no extension record (base reference 0)
+            if ((BitConverter.ToUInt32(b, o) != 0x454C4946) || !Fixup(b, o, RecordSize)) return;
+            if (((b[o + 0x16] & 1) == 0) || (BitConverter.ToUInt64(b, o + 0x20) != 0)) return;
+            Flags[Nr] = b[o + 0x16];
+            for (int a = o + BitConverter.ToUInt16(b, o + 0x14); a + 8 <= o + RecordSize; a += (int)BitConverter.ToUInt32(b, a + 4))
+            {
+                uint Typ = BitConverter.ToUInt32(b, a);
+                if ((Typ == 0xFFFFFFFF) || (BitConverter.ToUInt32(b, a + 4) == 0)) break;
+                if ((Typ == 0x30) && (b[a + 8] == 0))
+                {
+                    // $FILE_NAME: parent reference, name length, namespace, name
+                    int v = a + BitConverter.ToUInt16(b, a + 0x14);
+                    if ((b[v + 0x41] != 2) || (Namen[Nr] == null))
+                    {
+                        Eltern[Nr] = BitConverter.ToInt64(b, v) & 0xFFFFFFFFFFFF;
+                        Namen[Nr] = Encoding.Unicode.GetString(b, v + 0x42, b[v + 0x40] * 2);
+                    }
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// Applies the update sequence: the last two bytes of each stride must hold the sequence
+        /// number and get back their saved value. False for a torn record.
+        /// </summary>
+        private static bool Fixup(byte[] b, int o, int RecordSize)
+        {
+            int Usa = o + BitConverter.ToUInt16(b, o + 4);
+            int Anzahl = BitConverter.ToUInt16(b, o + 6) - 1;
+            if ((Anzahl <= 0) || (RecordSize % Anzahl != 0)) return false;
+            int Schritt = RecordSize / Anzahl;
+            for (int i = 1; i <= Anzahl; i++)
+            {
+                int Ende = o + i * Schritt - 2;
+                if ((b[Ende] != b[Usa]) || (b[Ende + 1] != b[Usa + 1])) return false;
+                b[Ende] = b[Usa + 2 * i];
+                b[Ende + 1] = b[Usa + 2 * i + 1];
+            }
+            return true;
+        }
+
+
         #region ereignisbehandlungs-Funktionen
 
         #region Hauptfenster
@@ -1156,6 +1508,115 @@ namespace NTFSearch
 
 
         /// <summary>
+        /// A double-click on a file's node opens the file with the shell, its full path built as
+        /// Tree_Click builds it; a folder's node is expanded by the tree itself.
+        /// </summary>
+        private unsafe void Tree_DblClick(Object sender, EventArgs e)
+        {
+            TreeNode MyNode = OutputTree.SelectedNode;
+            FileItem Item = (MyNode != null) ? (MyNode.Tag as FileItem) : null;
+            if ((Item != null) && !Item.bDir)
+            {
+                string Dateiname = Item.Name;
+                for (FileItem p = Item.Parent; p != null; p = p.Parent)
+                {
+                    Dateiname = p.Name + ((p.Parent != null) ? "\\" : "") + Dateiname;
+                }
+                Module1.ShellExecute((HWND__*)Handle.ToPointer(), "open", Dateiname, null, null, 1);
+            }
+        }
+
+
+        /// <summary>
+        /// Shows contextMenuSimple at the screen point p, for the file Filename, with its
+        /// properties in the five lines.
+        /// </summary>
+        private void OpenSimpleContextMenu(String Filename, Point p)
+        {
+            SelectedFilename = Filename;
+            string[] Texte;
+            try
+            {
+                FileInfo Info = new FileInfo(Filename);
+                Texte = new string[] { "Größe: " + Info.Length + " Bytes", "Erstellt: " + Info.CreationTime, "Geändert: " + Info.LastWriteTime, "Letzter Zugriff: " + Info.LastAccessTime, "Attribute: " + Info.Attributes };
+            }
+            catch (Exception er)
+            {
+                Texte = new string[] { "Die Datei kann nicht gelesen werden:", er.Message, "", "", "" };
+            }
+            eigenschaftZeile1ToolStripMenuItem.Text = Texte[0];
+            eigenschaftZeile2ToolStripMenuItem.Text = Texte[1];
+            eigenschaftZeile3ToolStripMenuItem.Text = Texte[2];
+            eigenschaftZeile4ToolStripMenuItem.Text = Texte[3];
+            eigenschaftZeile5ToolStripMenuItem.Text = Texte[4];
+            contextMenuSimple.Show(p);
+        }
+
+
+        /// <summary>
+        /// The shell's own context menu for the file at the screen point p (a boxed Point);
+        /// Flags are the menu's CMF_ flags, 0 for the normal menu.
+        /// </summary>
+        private unsafe void DoShellAction(String Filename, ValueType p, int Flags)
+        {
+            Point Punkt = (Point)p;
+            Module1.ShowShellContextMenu((HWND__*)Handle.ToPointer(), Filename, Punkt.X, Punkt.Y, (uint)Flags);
+        }
+
+
+        private unsafe void öffnenToolStripMenuItem2_Click(Object sender, EventArgs e)
+        {
+            Module1.ShellExecute((HWND__*)Handle.ToPointer(), "open", SelectedFilename, null, null, 1);
+        }
+
+
+        /// <summary>
+        /// Shared by "Open with" (the shell's Open With dialog) and "Explorer" (an Explorer window
+        /// with the file selected).
+        /// </summary>
+        private unsafe void öffnenMitToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            if (sender == öffnenMitToolStripMenuItem1)
+            {
+                Module1.ShellExecute((HWND__*)Handle.ToPointer(), "openas", SelectedFilename, null, null, 1);
+            }
+            else
+            {
+                Module1.ShellExecute((HWND__*)Handle.ToPointer(), "open", "explorer.exe", "/select,\"" + SelectedFilename + "\"", null, 1);
+            }
+        }
+
+
+        private unsafe void druckenToolStripMenuItem1_Click(Object sender, EventArgs e)
+        {
+            Module1.ShellExecute((HWND__*)Handle.ToPointer(), "print", SelectedFilename, null, null, 1);
+        }
+
+
+        /// <summary>
+        /// The shell's search in the file's folder.
+        /// </summary>
+        private unsafe void suchenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            string Ordner = SelectedFilename.Substring(0, SelectedFilename.LastIndexOf('\\') + 1);
+            Module1.ShellExecute((HWND__*)Handle.ToPointer(), "find", Ordner, null, null, 1);
+        }
+
+
+        private unsafe void eigenschaftenToolStripMenuItem_Click(Object sender, EventArgs e)
+        {
+            // SHOP_FILEPATH
+            Module1.SHObjectProperties((HWND__*)Handle.ToPointer(), 2, SelectedFilename, null);
+        }
+
+
+        private void eigenschaftenToolStripMenuItem1_Click(Object sender, EventArgs e)
+        {
+            eigenschaftenToolStripMenuItem_Click(sender, e);
+        }
+
+
+        /// <summary>
         /// Adds one checkable entry per drive after the fixed entries. Each DriveItem keeps a
         /// reference to its entry, so DriveItemMenuItem_Click and the rescan can find and remove
         /// it. Drives where searching is not possible are shown disabled and unchecked, with the
@@ -1225,7 +1686,7 @@ namespace NTFSearch
         private void printDocument1_PrintPage(Object sender, PrintPageEventArgs e)
         {
             float LastPageTop = 0, LastT = 0;
-            if ((RootItem != null) && (PrintLines != null))
+            if ((RootItem != null) && (PrintLines != null) && (PrintLines.Count > 0))
             {
                 Graphics g = e.Graphics;
                 Rectangle raender = e.MarginBounds;
@@ -1240,8 +1701,6 @@ namespace NTFSearch
                 PrinterLine Line;
                 while (t <= raender.Bottom)
                 {
-                    // No check is made that PrintLines has any entries. An empty result list would
-                    // throw here, which the bound check below does not cover.
                     Line = PrintLines[LastPageStartIndex];
                     Rectangle i = e.MarginBounds;
                     int LineLeft = i.Left + Line.Depth * DepthWide;
@@ -1881,6 +2340,39 @@ namespace NTFSearch
         /*
          * Behandlung für die Online Updates
          */
+
+        /// <summary>
+        /// Downloads the update notice from Settings.OnlineUpdateURL: the newest version, the
+        /// update page's address without "http://", and the description, one a line (the
+        /// description may go on over more lines). Runs on a worker thread; a failed download is
+        /// only traced and changes nothing.
+        /// </summary>
+        protected void backgroundUpdater_DoWork(Object sender, DoWorkEventArgs e)
+        {
+            try
+            {
+                string[] Zeilen;
+                using (System.Net.WebClient Client = new System.Net.WebClient())
+                {
+                    Zeilen = Client.DownloadString(Settings.OnlineUpdateURL).Replace("\r", "").Split(new char[] { '\n' }, 3);
+                }
+                if (new Version(Zeilen[0].Trim()) > Assembly.GetExecutingAssembly().GetName().Version)
+                {
+                    Settings.OnlineUpdateLink = Zeilen[1].Trim();
+                    Settings.OnlineUpdateDesc = (Zeilen.Length > 2) ? Zeilen[2].Trim() : "";
+                    Settings.OnlineUpdateAvailable = 1;
+                }
+                else
+                {
+                    Settings.OnlineUpdateAvailable = 0;
+                }
+            }
+            catch (Exception er)
+            {
+                System.Diagnostics.Trace.WriteLine("Update: " + er.Message);
+            }
+        }
+
 
         protected void backgroundUpdater_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e)
         {

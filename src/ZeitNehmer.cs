@@ -14,6 +14,12 @@ namespace NTFSearch
             DateTime AktTime = DateTime.Now;
             StartTime = AktTime;
         }
+
+        public void PrintTrace(string Text)
+        {
+            TimeSpan Dauer = DateTime.Now - (DateTime)StartTime;
+            System.Diagnostics.Trace.WriteLine(Text + ": " + Dauer.TotalMilliseconds + " ms");
+        }
     }
 
 

@@ -1,0 +1,17 @@
+using System;
+
+namespace NTFSearch
+{
+    class PrinterLine
+    {
+        public string Name;
+        public int Depth;
+        public FileItem Item;
+        /// <summary>
+        /// Index in MainForm.SystemImageList.
+        /// </summary>
+        public int Image;
+    }
+
+
+}
