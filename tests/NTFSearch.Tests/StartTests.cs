@@ -19,5 +19,30 @@ namespace NTFSearch.Tests
             Assert.Equal(new[] { "&File", "&Drives", "&Options", "&Help" }, new[] { 0, 1, 2, 3 }.Select(i => Get<MenuStrip>(f, "menuStrip1").Items[i].Text).ToArray());
             f.Dispose();
         }
+    
+
+        [Fact]
+        public void CloseHidesToTrayWhereSetTrayMenuOpensAndExits()
+        {
+            SettingsClass s = NewSettings();
+            s.MinimizeToTray = 1;
+            MainForm f = Start("C");
+            Assert.Same(Get<ContextMenuStrip>(f, "contextTrayMenu"), Get<NotifyIcon>(f, "trayicon").ContextMenuStrip);
+            f.Close();
+            Assert.False(f.Visible || f.IsDisposed);
+            Get<ToolStripMenuItem>(f, "öffnenToolStripMenuItem1").PerformClick();
+            Assert.True(f.Visible);
+            Get<ToolStripMenuItem>(f, "beendenToolStripMenuItem1").PerformClick();
+            Assert.True(f.IsDisposed);
+        }
+
+        [Fact]
+        public void FileExitCloses()
+        {
+            NewSettings();
+            MainForm f = Start("C");
+            Get<ToolStripMenuItem>(f, "beendenToolStripMenuItem").PerformClick();
+            Assert.True(f.IsDisposed);
+        }
     }
 }
