@@ -14,8 +14,7 @@ namespace NTFSearch.Tests
         {
             string Pfad = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), Name);
             Directory.CreateDirectory(Path.GetDirectoryName(Pfad));
-            AntwortDialog = Get<FileDialog>(f, Dialog);
-            AntwortPfad = Pfad;
+            AnswerFileDialog(Get<FileDialog>(f, Dialog), Pfad);
             Get<ToolStripMenuItem>(f, Menu).PerformClick();
             return Pfad;
         }

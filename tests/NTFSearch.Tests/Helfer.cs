@@ -28,10 +28,22 @@ namespace NTFSearch.Tests
         static System.Windows.Forms.Timer Schliesser;
 
         /// <summary>
-        /// The next time this file dialog comes up, it is answered with AntwortPfad.
+        /// Answers the next modal dialog instead of closing it.
         /// </summary>
-        public static FileDialog AntwortDialog;
-        public static string AntwortPfad;
+        public static Action<Form> Antwort;
+
+        /// <summary>
+        /// Answers the file dialog that comes up next with Pfad (Mono's dialog: the name typed,
+        /// then Save pressed).
+        /// </summary>
+        public static void AnswerFileDialog(FileDialog Dialog, string Pfad)
+        {
+            Antwort = d =>
+            {
+                Get<ComboBox>(Dialog, "fileNameComboBox").Text = Pfad;
+                Get<Button>(Dialog, "openSaveButton").PerformClick();
+            };
+        }
 
         public static string Drives(string Letters)
         {
@@ -51,19 +63,24 @@ namespace NTFSearch.Tests
         }
 
         /// <summary>
-        /// The settings of a new installation, with the update check off.
+        /// The settings of a new installation, with the update check off, and no hotkey held
+        /// (Windows frees those of a closed window; the stand-in's table is cleared here).
         /// </summary>
         public static SettingsClass NewSettings()
         {
+            Module1.HotKeys.Clear();
             Registry.CurrentUser.DeleteSubKeyTree("Software\\NTFSearch", false);
             SettingsClass s = new SettingsClass();
             s.OnlineUpdate = 0;
             return s;
         }
 
-        public static MainForm Start(string Letters, bool LoadInBackground = false)
+        /// <summary>
+        /// Without Letters, on the drives of the last Drives call.
+        /// </summary>
+        public static MainForm Start(string Letters = null, bool LoadInBackground = false)
         {
-            Drives(Letters);
+            if (Letters != null) Drives(Letters);
             MainForm f = new MainForm();
             f.LoadInBackground = LoadInBackground;
             CloseDialogs();
@@ -89,17 +106,10 @@ namespace NTFSearch.Tests
                     {
                         FieldInfo Text = d.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         Dialoge.Add(d.GetType().Name + ": " + (Text != null ? Text.GetValue(d) : d.Text));
-                        if ((AntwortDialog != null) && (Get<Form>(AntwortDialog, "form") == d))
-                        {
-                            // Mono's file dialog: type the name and press Save
-                            Get<ComboBox>(AntwortDialog, "fileNameComboBox").Text = AntwortPfad;
-                            Get<Button>(AntwortDialog, "openSaveButton").PerformClick();
-                            AntwortDialog = null;
-                        }
-                        else
-                        {
-                            d.Close();
-                        }
+                        Action<Form> a = Antwort;
+                        Antwort = null;
+                        // Answered after this tick, so that a dialog it opens is seen by the next one
+                        if (a != null) d.BeginInvoke(new Action(() => a(d))); else d.Close();
                     }
                 }
             };

@@ -128,10 +128,7 @@ namespace NTFSearch.Tests
                 fs.Position = BitConverter.ToInt64(Boot, 0x30) * BitConverter.ToUInt16(Boot, 0x0B) * Boot[0x0D];
                 fs.Write(new byte[1024], 0, 1024);
             }
-            MainForm f = new MainForm();
-            CloseDialogs();
-            f.Show();
-            Pump(() => Get<Button>(f, "buttonsearch").Enabled);
+            MainForm f = Start();
             Search(f, "*.text");
             Assert.Equal("D:\\\n  " + TextFiles, Tree(f));
             f.Dispose();
@@ -183,10 +180,7 @@ namespace NTFSearch.Tests
             NewSettings();
             string Ordner = Drives("E");
             File.WriteAllBytes(Path.Combine(Ordner, "F.img"), new byte[0]);
-            MainForm f = new MainForm();
-            CloseDialogs();
-            f.Show();
-            Pump(() => Get<Button>(f, "buttonsearch").Enabled);
+            MainForm f = Start();
             ToolStripItemCollection Items = Get<ToolStripMenuItem>(f, "laufwerkeToolStripMenuItem").DropDownItems;
             Assert.False(Items[4].Enabled);
             Assert.Equal("Kein NTFS-Laufwerk", Items[4].ToolTipText);
