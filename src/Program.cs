@@ -9,7 +9,6 @@ namespace NTFSearch
         static void Main(string[] args)
         {
             Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             MainForm Hauptfenster = new MainForm();
             Hauptfenster.LoadInBackground = Array.IndexOf(args, SettingsClass.StartFlag) >= 0;
             Application.Run(Hauptfenster);
