@@ -104,14 +104,15 @@ namespace NTFSearch.Tests
             MainForm f = Start("CD");
             BackgroundWorker Worker = new BackgroundWorker { WorkerReportsProgress = true };
             List<int> Fortschritt = new List<int>();
+            // Cancelled as soon as D: is being read
             Worker.ProgressChanged += (s, e) =>
             {
                 Fortschritt.Add(e.ProgressPercentage);
-                if (e.ProgressPercentage == 1) Set(f, "bCancelSearch", true);
+                if (Fortschritt.Count(p => p == -1) == 2) Set(f, "bCancelSearch", true);
             };
-            Assert.Equal(new[] { "C:\\" }, Found(f, "*.text", Worker));
-            Assert.Equal(new[] { -1, 0 }, Fortschritt.Take(2));
-            Assert.Equal(1, Fortschritt.Last());
+            Assert.Equal(new[] { "C:\\", "docs", "report.text", "sub", "notes.text", "top.text", "D:\\" }, Found(f, "*.text", Worker));
+            Assert.Equal(new[] { -1, 0, 1 }, Fortschritt.Take(3));
+            Assert.Equal(new[] { 100, -1, 0 }, Fortschritt.Skip(Fortschritt.Count - 3));
             f.Dispose();
         }
 
