@@ -1155,7 +1155,6 @@ namespace NTFSearch
         private void DoSearch(Object sender, DoWorkEventArgs e)
         {
             BackgroundWorker Worker = (BackgroundWorker)sender;
-            ZeitNehmer z = new ZeitNehmer();
             DateTime Start = DateTime.Now;
             string Muster = (string)e.Argument;
             FileItem Root = new FileItem();
@@ -1195,7 +1194,6 @@ namespace NTFSearch
             {
                 System.Diagnostics.Trace.WriteLine(er.ToString());
             }
-            z.PrintTrace("Suche");
             SuchZeit = String.Format("{0:0.00} s", (DateTime.Now - Start).TotalSeconds);
             if (!bPrefetch)
             {
