@@ -1211,8 +1211,8 @@ namespace NTFSearch
         /// </summary>
         private void SearchVolume(DriveItem d, Regex r, FileItem Laufwerk, BackgroundWorker Worker)
         {
-            string[] Namen;
-            long[] Eltern;
+            List<string>[] Namen;
+            List<long>[] Eltern;
             byte[] Flags;
             CurrentVolume = d.DriveName;
             Worker.ReportProgress(-1);
@@ -1233,20 +1233,25 @@ namespace NTFSearch
                     Prozent = p;
                     Worker.ReportProgress(p);
                 }
-                if ((i == 5) || (Namen[i] == null) || !r.IsMatch(Namen[i])) continue;
-                FileItem Item;
-                if (!Ordner.TryGetValue(i, out Item))
+                if ((i == 5) || (Namen[i] == null)) continue;
+                // Each name of the record (a file with hard links has several) with its own parent
+                for (int n = 0; n < Namen[i].Count; n++)
                 {
-                    Item = new FileItem();
-                    Item.Name = Namen[i];
-                    Item.bDir = (Flags[i] & 2) != 0;
-                    if (Item.bDir) Ordner[i] = Item;
-                    Item.Parent = GetFolderItem(Eltern[i], Ordner, Namen, Eltern);
-                    Item.Parent.SubItems.Add(Item);
-                }
-                for (FileItem f = Item.Parent; f != null; f = f.Parent)
-                {
-                    f.nContainingItems++;
+                    if (!r.IsMatch(Namen[i][n])) continue;
+                    FileItem Item;
+                    if (!Ordner.TryGetValue(i, out Item))
+                    {
+                        Item = new FileItem();
+                        Item.Name = Namen[i][n];
+                        Item.bDir = (Flags[i] & 2) != 0;
+                        if (Item.bDir) Ordner[i] = Item;
+                        Item.Parent = GetFolderItem(Eltern[i][n], Ordner, Namen, Eltern);
+                        Item.Parent.SubItems.Add(Item);
+                    }
+                    for (FileItem f = Item.Parent; f != null; f = f.Parent)
+                    {
+                        f.nContainingItems++;
+                    }
                 }
             }
         }
@@ -1256,17 +1261,17 @@ namespace NTFSearch
         /// The folder item of record Nr, made with the folders above it the first time it is
         /// asked for. A parent outside the MFT, or not in use, stands for the drive.
         /// </summary>
-        private FileItem GetFolderItem(long Nr, Dictionary<long, FileItem> Ordner, string[] Namen, long[] Eltern)
+        private FileItem GetFolderItem(long Nr, Dictionary<long, FileItem> Ordner, List<string>[] Namen, List<long>[] Eltern)
         {
             FileItem f;
             if ((Nr >= Namen.Length) || (Namen[Nr] == null)) Nr = 5;
             if (!Ordner.TryGetValue(Nr, out f))
             {
                 f = new FileItem();
-                f.Name = Namen[Nr];
+                f.Name = Namen[Nr][0];
                 f.bDir = true;
                 Ordner[Nr] = f;
-                f.Parent = GetFolderItem(Eltern[Nr], Ordner, Namen, Eltern);
+                f.Parent = GetFolderItem(Eltern[Nr][0], Ordner, Namen, Eltern);
                 f.Parent.SubItems.Add(f);
             }
             if (f.SubItems == null) f.SubItems = new List<FileItem>();
@@ -1275,13 +1280,13 @@ namespace NTFSearch
 
 
         /// <summary>
-        /// Reads every record of the volume's MFT. For each record number: its name (null for a
-        /// record not in use, an extension record or one without a name), its parent's record
-        /// number and its header flags (0x01 in use, 0x02 directory). The boot sector gives the
+        /// Reads every record of the volume's MFT. For each record number: its names (null for a
+        /// record not in use, an extension record or one without a name), their parents' record
+        /// numbers and its header flags (0x01 in use, 0x02 directory). The boot sector gives the
         /// MFT's place and the record size; record 0 ($MFT) gives the MFT's extents (the runs of
         /// its unnamed $DATA attribute) and its length.
         /// </summary>
-        private void ReadMFT(FileStream fs, out string[] Namen, out long[] Eltern, out byte[] Flags, BackgroundWorker Worker)
+        private void ReadMFT(FileStream fs, out List<string>[] Namen, out List<long>[] Eltern, out byte[] Flags, BackgroundWorker Worker)
         {
             byte[] Boot = ReadVolume(fs, 0, 512);
             long ClusterSize = BitConverter.ToUInt16(Boot, 0x0B) * Boot[0x0D];
@@ -1297,8 +1302,8 @@ namespace NTFSearch
                 a += (int)BitConverter.ToUInt32(Record, a + 4);
             }
             long nRecords = BitConverter.ToInt64(Record, a + 0x30) / RecordSize;
-            Namen = new string[nRecords];
-            Eltern = new long[nRecords];
+            Namen = new List<string>[nRecords];
+            Eltern = new List<long>[nRecords];
             Flags = new byte[nRecords];
 
             byte[] Puffer = new byte[RecordSize * 256];
@@ -1337,24 +1342,32 @@ namespace NTFSearch
         }
 
 
-        private static void ReadRecord(byte[] b, int o, int RecordSize, long Nr, string[] Namen, long[] Eltern, byte[] Flags)
+        private static void ReadRecord(byte[] b, int o, int RecordSize, long Nr, List<string>[] Namen, List<long>[] Eltern, byte[] Flags)
         {
             // "FILE", the in-use flag, and no extension record (base reference 0)
             if ((BitConverter.ToUInt32(b, o) != 0x454C4946) || !Fixup(b, o, RecordSize)) return;
             if (((b[o + 0x16] & 1) == 0) || (BitConverter.ToUInt64(b, o + 0x20) != 0)) return;
             Flags[Nr] = b[o + 0x16];
+            bool NurDos = false;
             for (int a = o + BitConverter.ToUInt16(b, o + 0x14); a + 8 <= o + RecordSize; a += (int)BitConverter.ToUInt32(b, a + 4))
             {
                 uint Typ = BitConverter.ToUInt32(b, a);
                 if ((Typ == 0xFFFFFFFF) || (BitConverter.ToUInt32(b, a + 4) == 0)) break;
                 if ((Typ == 0x30) && (b[a + 8] == 0))
                 {
-                    // $FILE_NAME: parent reference, name length, namespace, name
+                    // $FILE_NAME: parent reference, name length, namespace, name. Every name but
+                    // the DOS short name (namespace 2), which is kept only while it is the only one
                     int v = a + BitConverter.ToUInt16(b, a + 0x14);
                     if ((b[v + 0x41] != 2) || (Namen[Nr] == null))
                     {
-                        Eltern[Nr] = BitConverter.ToInt64(b, v) & 0xFFFFFFFFFFFF;
-                        Namen[Nr] = Encoding.Unicode.GetString(b, v + 0x42, b[v + 0x40] * 2);
+                        if (NurDos || (Namen[Nr] == null))
+                        {
+                            Namen[Nr] = new List<string>();
+                            Eltern[Nr] = new List<long>();
+                        }
+                        NurDos = (b[v + 0x41] == 2);
+                        Eltern[Nr].Add(BitConverter.ToInt64(b, v) & 0xFFFFFFFFFFFF);
+                        Namen[Nr].Add(Encoding.Unicode.GetString(b, v + 0x42, b[v + 0x40] * 2));
                     }
                 }
             }

@@ -78,6 +78,15 @@ namespace NTFSearch.Tests
         }
 
         [Fact]
+        public void FileWithSeveralNamesIsFoundUnderEachNotByItsDosNameNorDeleted()
+        {
+            NewSettings();
+            MainForm f = Start("C");
+            Assert.Equal(new[] { "C:\\", "docs", "plan.txt", "langername.txt", "other", "link.txt" }, Found(f, "*.txt"));
+            f.Dispose();
+        }
+
+        [Fact]
         public void FoldersAppearOnceAndCountTheFoundItemsBeneath()
         {
             SettingsClass s = NewSettings();
