@@ -41,7 +41,7 @@ namespace NTFSearch
             {
                 if (!initialized)
                 {
-                    base.Dispose(true);
+                    Dispose(true);
                 }
             }
         }
@@ -918,8 +918,7 @@ namespace NTFSearch
                     OutputTree.Nodes.Clear();
 
                     // e.Result must be the root FileItem returned by DoSearch. If the worker
-                    // threw, reading e.Result throws, and the catch below only traces it, which
-                    // leaves the buttons disabled.
+                    // threw, reading e.Result throws, and the catch below gives the search back.
                     foreach (FileItem fi in ((FileItem)e.Result).SubItems)
                     {
                         Item = fi; 
@@ -936,9 +935,7 @@ namespace NTFSearch
                     OutputTree.EndUpdate();
                     // Stelle den SuchenKnopf und SuchenDialog wieder auf den Normalzustand
                     buttonsearch.Enabled = true;
-                    // This resets the caption to the German "Suchen", while the designer caption
-                    // is "Search".
-                    buttonsearch.Text = "Suchen";
+                    buttonsearch.Text = "Search";
                     searchBox.Enabled = true;
                     Verlauf.Style = ProgressBarStyle.Blocks;
                     Verlauf.Value = 0;
@@ -948,6 +945,9 @@ namespace NTFSearch
             catch (Exception er)
             {
                 System.Diagnostics.Trace.Write(er.ToString());
+                OutputTree.EndUpdate();
+                buttonsearch.Enabled = true;
+                searchBox.Enabled = true;
             }
         }
 
@@ -1495,16 +1495,13 @@ namespace NTFSearch
                     if (Settings.ShowSimpleContextMenu != 0)
                     {
                         Point po = me.Location;
-                        // The click point is relative to OutputTree, but PointToScreen on the form
-                        // maps it from the form's client area, so the menu is offset by the tree's
-                        // position.
-                        Point pPoint = PointToScreen(po);
+                        Point pPoint = OutputTree.PointToScreen(po);
                         OpenSimpleContextMenu(Dateiname, pPoint);
                     }
                     else
                     {
                         Point po = me.Location;
-                        Point pPoint = PointToScreen(po);
+                        Point pPoint = OutputTree.PointToScreen(po);
                         OpenContextMenu(Dateiname, pPoint);
                     }
                 }
@@ -1702,8 +1699,8 @@ namespace NTFSearch
                 Graphics g = e.Graphics;
                 Rectangle raender = e.MarginBounds;
                 float t = raender.Top;
-                SolidBrush myBrush = new SolidBrush(Color.Black);
-                Pen LinePen = new Pen(Color.Gray);
+                Brush myBrush = Brushes.Black;
+                Pen LinePen = Pens.Gray;
                 System.Drawing.Size PictureSize = SystemImageList.ImageSize;
                 int PictureWide = PictureSize.Width;
                 int DepthWide = PictureWide * 2;
@@ -1724,7 +1721,7 @@ namespace NTFSearch
                     int j = e.MarginBounds.Right;
                     Rectangle v = e.MarginBounds;
                     float h = LineLeft;
-                    RectangleF l = new RectangleF((float)h, (float)t, (float)j, (float)i.Bottom);
+                    RectangleF l = new RectangleF((float)h, (float)t, (float)(j - h), (float)(i.Bottom - t));
                     float GoldenCut = (float)(TextSize.Height * 0.5 + t);
                     i = e.MarginBounds;
                     float x = i.Left;
@@ -1822,6 +1819,7 @@ namespace NTFSearch
         /// </summary>
         private void DriveItemMenuItem_Click(Object sender, EventArgs e)
         {
+            if (backgroundDrivesSearcher.IsBusy) return; // Drives is being filled
             if (sender == keineToolStripMenuItem)
             {
                 foreach (DriveItem m_ContextMenu in Drives)
@@ -1939,6 +1937,7 @@ namespace NTFSearch
                     ModeKeyString = ModeKeyString.Replace(':', 'D');
                     string CompProg = Files + ModeKeyString + ".png";
                     m_ContextMenu.Save(CompProg, ImageFormat.Png);
+                    m_ContextMenu.Dispose();
                 }
                 System.IO.Stream s = saveHtmlFileDialog.OpenFile();
                 sw = new System.IO.StreamWriter(s, Encoding.Default);
@@ -2011,6 +2010,7 @@ namespace NTFSearch
         {
             AboutBox AboutDialog = new AboutBox();
             AboutDialog.ShowDialog(this);
+            AboutDialog.Dispose();
         }
 
 
@@ -2284,6 +2284,7 @@ namespace NTFSearch
 
             OptionsDialog MyDlg = new OptionsDialog(Settings);
             MyDlg.ShowDialog();
+            MyDlg.Dispose();
             ChangeHotKey();
         }
 
@@ -2345,6 +2346,7 @@ namespace NTFSearch
             OptionsDialog MyDlg = new OptionsDialog(Settings);
             MyDlg.Register = true;
             MyDlg.ShowDialog();
+            MyDlg.Dispose();
             ChangeHotKey();
         }
 
@@ -2502,6 +2504,7 @@ namespace NTFSearch
             {
                 BegrüßungsDialog MyBegrüßung = new BegrüßungsDialog();
                 MyBegrüßung.ShowDialog();
+                MyBegrüßung.Dispose();
             }
 
             // Preload runs a search with an empty pattern while bPrefetch is true. OnProgress and
@@ -2537,6 +2540,7 @@ namespace NTFSearch
                     laufwerkeToolStripMenuItem.DropDownItems.Remove(d.MenuItem);
                 }
                 Drives = null;
+                buttonsearch.Enabled = false;
                 backgroundDrivesSearcher.RunWorkerAsync();
             }
         }

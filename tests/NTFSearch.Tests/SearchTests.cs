@@ -141,6 +141,10 @@ namespace NTFSearch.Tests
             MainForm f = Start();
             Search(f, "*.text");
             Assert.Equal("D:\\\n  " + TextFiles, Tree(f));
+            // A search worker that throws gives the button and box back
+            Get<Button>(f, "buttonsearch").Enabled = Get<TextBox>(f, "searchBox").Enabled = false;
+            Call(f, "LoadResult", null, new RunWorkerCompletedEventArgs(null, new IOException(), false));
+            Assert.True(Get<Button>(f, "buttonsearch").Enabled && Get<TextBox>(f, "searchBox").Enabled);
             f.Dispose();
         }
 
@@ -207,6 +211,9 @@ namespace NTFSearch.Tests
             ToolStripMenuItem Menu = Get<ToolStripMenuItem>(f, "laufwerkeToolStripMenuItem");
             AddDrive(Environment.GetEnvironmentVariable("DRIVE_IMAGES"), 'D');
             Get<ToolStripMenuItem>(f, "laufwerkeNeuSuchenToolStripMenuItem").PerformClick();
+            // No search and no drive entry while the drives are read
+            Assert.False(Get<Button>(f, "buttonsearch").Enabled);
+            Get<ToolStripMenuItem>(f, "keineToolStripMenuItem").PerformClick();
             Pump(() => Menu.DropDownItems.Count == 6);
             Assert.Equal("D:\\", Menu.DropDownItems[5].Text);
             f.Dispose();
