@@ -1509,7 +1509,7 @@ namespace NTFSearch
         }
 
 
-        private unsafe void OpenContextMenu(String Filename, ValueType p)
+        private unsafe void OpenContextMenu(String Filename, Point p)
         {
             DoShellAction(Filename, p, 0);
         }
@@ -1562,13 +1562,12 @@ namespace NTFSearch
 
 
         /// <summary>
-        /// The shell's own context menu for the file at the screen point p (a boxed Point);
+        /// The shell's own context menu for the file at the screen point p;
         /// Flags are the menu's CMF_ flags, 0 for the normal menu.
         /// </summary>
-        private unsafe void DoShellAction(String Filename, ValueType p, int Flags)
+        private unsafe void DoShellAction(String Filename, Point p, int Flags)
         {
-            Point Punkt = (Point)p;
-            Module1.ShowShellContextMenu((HWND__*)Handle.ToPointer(), Filename, Punkt.X, Punkt.Y, (uint)Flags);
+            Module1.ShowShellContextMenu((HWND__*)Handle.ToPointer(), Filename, p.X, p.Y, (uint)Flags);
         }
 
 

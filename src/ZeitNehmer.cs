@@ -4,20 +4,16 @@ namespace NTFSearch
 {
     class ZeitNehmer
     {
-        /// <summary>
-        /// Holds a boxed DateTime, so cast back to DateTime before use.
-        /// </summary>
-        protected ValueType StartTime;
+        protected DateTime StartTime;
 
         public ZeitNehmer()
         {
-            DateTime AktTime = DateTime.Now;
-            StartTime = AktTime;
+            StartTime = DateTime.Now;
         }
 
         public void PrintTrace(string Text)
         {
-            TimeSpan Dauer = DateTime.Now - (DateTime)StartTime;
+            TimeSpan Dauer = DateTime.Now - StartTime;
             System.Diagnostics.Trace.WriteLine(Text + ": " + Dauer.TotalMilliseconds + " ms");
         }
     }
