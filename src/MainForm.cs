@@ -911,7 +911,6 @@ namespace NTFSearch
                 if (!bPrefetch)
                 {
                     TreeNode node;
-                    FileItem Item;
                     ZeitNehmer z = new ZeitNehmer();
                     // TreeView auf den aktuellsten Stand bringen
                     OutputTree.BeginUpdate();
@@ -919,9 +918,8 @@ namespace NTFSearch
 
                     // e.Result must be the root FileItem returned by DoSearch. If the worker
                     // threw, reading e.Result throws, and the catch below gives the search back.
-                    foreach (FileItem fi in ((FileItem)e.Result).SubItems)
+                    foreach (FileItem Item in ((FileItem)e.Result).SubItems)
                     {
-                        Item = fi; 
                         node = OutputTree.Nodes.Add(Item.Name);
                         node.SelectedImageKey = Item.Name;
                         node.ImageKey = Item.Name;
@@ -964,11 +962,8 @@ namespace NTFSearch
         {
             int LocalItems;
             int TempItems;
-            FileItem Item2;
             string ImageKeyIndex;
             TreeNode n;
-            Color c;
-            bool Expand;
             int autoexpand = Settings.AutoExpand;
             try
             {
@@ -976,9 +971,8 @@ namespace NTFSearch
                 if (SubItems != null)
                 {
                     LocalItems = 0;
-                    foreach (FileItem Item3 in SubItems)
+                    foreach (FileItem Item2 in SubItems)
                     {
-                        Item2 = Item3;
                         n = Item.Node.Nodes.Add(Item2.Name);
                         Item2.Node = n;
                         n.Tag = Item2;
@@ -996,15 +990,10 @@ namespace NTFSearch
                                 Item2.Node.ImageKey = ImageKeyIndex;
                             }
                         }
-                        Expand = false;
                         // LocalItems grows only for children that expand, so a large sibling that
                         // is skipped does not use up the budget of the later, smaller siblings.
                         TempItems = LocalItems + Item2.nContainingItems;
-                        if (TempItems < autoexpand)
-                        {
-                            Expand = true;
-                        }
-                        else
+                        if (TempItems >= autoexpand)
                         {
                             if (Item2.SubItems != null)
                             {
@@ -1012,8 +1001,7 @@ namespace NTFSearch
                                 // plain files show no expand box.
                                 Item2.Node.Nodes.Add("Loading...");
                             }
-                            c = Color.Blue;
-                            Item2.Node.ForeColor = c;
+                            Item2.Node.ForeColor = Color.Blue;
                             continue;
                         }
 
@@ -1425,7 +1413,7 @@ namespace NTFSearch
             // reapply the startup setting, for example to rewrite it to the system.
             Settings.LoadOnStartup = Settings.LoadOnStartup;
 
-            m_bLoadIcons = (Settings.IconsToFiles != 0 ? true : false);
+            m_bLoadIcons = (Settings.IconsToFiles != 0);
             UpdateUpdateInfos();
             buttonsearch.Enabled = false;
             AcceptButton = buttonsearch;
@@ -1437,8 +1425,7 @@ namespace NTFSearch
             // gives each installation its own persisted number.
             if (Settings.RegSettings == -1)
             {
-                Guid g = new Guid();
-                g = Guid.NewGuid();
+                Guid g = Guid.NewGuid();
                 Settings.RegSettings = (int)Settings.MyHash(g.ToString());
             }
 
@@ -1494,15 +1481,11 @@ namespace NTFSearch
                     }
                     if (Settings.ShowSimpleContextMenu != 0)
                     {
-                        Point po = me.Location;
-                        Point pPoint = OutputTree.PointToScreen(po);
-                        OpenSimpleContextMenu(Dateiname, pPoint);
+                        OpenSimpleContextMenu(Dateiname, OutputTree.PointToScreen(me.Location));
                     }
                     else
                     {
-                        Point po = me.Location;
-                        Point pPoint = OutputTree.PointToScreen(po);
-                        OpenContextMenu(Dateiname, pPoint);
+                        OpenContextMenu(Dateiname, OutputTree.PointToScreen(me.Location));
                     }
                 }
             }
@@ -1631,24 +1614,24 @@ namespace NTFSearch
         /// </summary>
         private void LoadLaufwerkeMenu()
         {
-            ToolStripMenuItem m_ContextMenu;
+            ToolStripMenuItem Eintrag;
 
             
             if (Drives != null)
             {
                 foreach (DriveItem d in Drives)
                 {
-                    m_ContextMenu = (ToolStripMenuItem)laufwerkeToolStripMenuItem.DropDownItems.Add(d.DriveName);
-                    d.MenuItem = m_ContextMenu;
-                    m_ContextMenu.Tag = d;
-                    m_ContextMenu.Checked = d.Parent.Settings[d.DriveName];
-                    m_ContextMenu.Click += DriveItemMenuItem_Click;
-                    m_ContextMenu.Image = SystemImageList.Images[GetExtensionImage(d.DriveName, false)];
+                    Eintrag = (ToolStripMenuItem)laufwerkeToolStripMenuItem.DropDownItems.Add(d.DriveName);
+                    d.MenuItem = Eintrag;
+                    Eintrag.Tag = d;
+                    Eintrag.Checked = d.Parent.Settings[d.DriveName];
+                    Eintrag.Click += DriveItemMenuItem_Click;
+                    Eintrag.Image = SystemImageList.Images[GetExtensionImage(d.DriveName, false)];
                     if (!d.SearchingPossible)
                     {
-                        m_ContextMenu.Enabled = false;
-                        m_ContextMenu.Checked = false;
-                        m_ContextMenu.ToolTipText = d.Explain;
+                        Eintrag.Enabled = false;
+                        Eintrag.Checked = false;
+                        Eintrag.ToolTipText = d.Explain;
                     }
                 }
             }
@@ -1687,12 +1670,12 @@ namespace NTFSearch
         /// Called once per page. LastPageStartIndex carries the next line between calls and is
         /// reset in BeginPrint. Each line is indented by Depth * 2 icon widths, for example 32 px
         /// per level with 16 px icons. A vertical guide is drawn for every ancestor level, from the
-        /// previous line's midpoint (NewTop) down to this line's midpoint (GoldenCut). A line that
+        /// previous line's midpoint (NewTop) down to this line's midpoint (LineMiddle). A line that
         /// would cross the bottom margin ends the page and is printed first on the next page.
         /// </summary>
         private void printDocument1_PrintPage(Object sender, PrintPageEventArgs e)
         {
-            float LastPageTop = 0, LastT = 0;
+            float LastLineTop = 0, LastImageLeft = 0;
             if ((RootItem != null) && (PrintLines != null) && (PrintLines.Count > 0))
             {
                 Graphics g = e.Graphics;
@@ -1704,63 +1687,52 @@ namespace NTFSearch
                 int PictureWide = PictureSize.Width;
                 int DepthWide = PictureWide * 2;
                 float NewTop = t;
-                Image LPImage = null;
+                Image LastImage = null;
                 PrinterLine Line;
                 while (t <= raender.Bottom)
                 {
                     Line = PrintLines[LastPageStartIndex];
-                    Rectangle i = e.MarginBounds;
-                    int LineLeft = i.Left + Line.Depth * DepthWide;
-                    i = e.MarginBounds; 
-                    SizeF TextSize = g.MeasureString(Line.Name, Font, i.Right - LineLeft);
-                    i = e.MarginBounds;
-                    if ((TextSize.Height + t) >= i.Bottom) break;
+                    int LineLeft = raender.Left + Line.Depth * DepthWide;
+                    SizeF TextSize = g.MeasureString(Line.Name, Font, raender.Right - LineLeft);
+                    if ((TextSize.Height + t) >= raender.Bottom) break;
 
-                    i = e.MarginBounds;
-                    int j = e.MarginBounds.Right;
-                    Rectangle v = e.MarginBounds;
-                    float h = LineLeft;
-                    RectangleF l = new RectangleF((float)h, (float)t, (float)(j - h), (float)(i.Bottom - t));
-                    float GoldenCut = (float)(TextSize.Height * 0.5 + t);
-                    i = e.MarginBounds;
-                    float x = i.Left;
+                    RectangleF TextRect = new RectangleF(LineLeft, t, raender.Right - LineLeft, raender.Bottom - t);
+                    float LineMiddle = (float)(TextSize.Height * 0.5 + t);
+                    float x = raender.Left;
                     int StrichIndex = 0;
                     if (0 < Line.Depth)
                     {
                         float Half = PictureWide / 2;
-                        int si = 0;
+                        int StrichOffset = 0;
                         do
                         {
-                            v = e.MarginBounds;
-                            x = (float)((float)v.Left + (float)si - Half);
-                            g.DrawLine(LinePen, x, NewTop, x, GoldenCut);
+                            x = raender.Left + StrichOffset - Half;
+                            g.DrawLine(LinePen, x, NewTop, x, LineMiddle);
                             StrichIndex++;
-                            si += DepthWide;
+                            StrichOffset += DepthWide;
                         } while (StrichIndex < Line.Depth);
                     }
 
-                    g.DrawLine(LinePen, x, GoldenCut, h, GoldenCut);
-                    NewTop = GoldenCut;
+                    g.DrawLine(LinePen, x, LineMiddle, LineLeft, LineMiddle);
+                    NewTop = LineMiddle;
                     g.DrawImage(SystemImageList.Images[Line.Image], LineLeft - PictureWide - 2, t);
-                    g.DrawString(Line.Name, Font, myBrush, l);
+                    g.DrawString(Line.Name, Font, myBrush, TextRect);
                     // Each icon is drawn again at the previous line's position, after the guide
                     // lines of the current line, so the icon sits above any guide that was drawn
                     // across it.
-                    if (LPImage != null)
+                    if (LastImage != null)
                     {
-                        g.DrawImage(LPImage, LastT, LastPageTop);
+                        g.DrawImage(LastImage, LastImageLeft, LastLineTop);
                     }
-                    LPImage = SystemImageList.Images[Line.Image];
-                    LastT = (float)(h - (float)PictureWide - 2);
-                    LastPageTop = t;
-                    t = (float)(TextSize.Height + 2 + t);
+                    LastImage = SystemImageList.Images[Line.Image];
+                    LastImageLeft = LineLeft - PictureWide - 2;
+                    LastLineTop = t;
+                    t += TextSize.Height + 2;
                     LastPageStartIndex++;
                     // Returning without setting HasMorePages ends the print job once all lines are
                     // drawn.
                     if (LastPageStartIndex >= PrintLines.Count) return;
-
-                    i = e.MarginBounds;
-                } ;
+                }
 
                 e.HasMorePages = true;
             }
@@ -1778,10 +1750,8 @@ namespace NTFSearch
             if (Parent != null)
             {
                 PrinterLine NewLine;
-                FileItem p;
-                foreach (FileItem p1 in Parent.SubItems)
+                foreach (FileItem p in Parent.SubItems)
                 {
-                    p = p1 as FileItem;
                     NewLine = new PrinterLine();
                     NewLine.Name = p.Name;
                     NewLine.Depth = depth;
@@ -1821,31 +1791,28 @@ namespace NTFSearch
             if (backgroundDrivesSearcher.IsBusy) return; // Drives is being filled
             if (sender == keineToolStripMenuItem)
             {
-                foreach (DriveItem m_ContextMenu in Drives)
+                foreach (DriveItem d in Drives)
                 {
-                    m_ContextMenu.Parent.Settings[m_ContextMenu.DriveName] = false;
-                    byte NewByte = (byte)(m_ContextMenu.Parent.Settings[m_ContextMenu.DriveName] ? 1 : 0);
-                    m_ContextMenu.MenuItem.Checked = NewByte != 0;
+                    d.Parent.Settings[d.DriveName] = false;
+                    d.MenuItem.Checked = d.Parent.Settings[d.DriveName];
                 }
             }
             else if (sender == alleToolStripMenuItem)
             {
-                foreach (DriveItem z in Drives)
+                foreach (DriveItem d in Drives)
                 {
-                    z.Parent.Settings[z.DriveName] = true;
-                    byte NewByte = (byte)(z.Parent.Settings[z.DriveName] ? 1 : 0);
-                    z.MenuItem.Checked = NewByte != 0;
+                    d.Parent.Settings[d.DriveName] = true;
+                    d.MenuItem.Checked = d.Parent.Settings[d.DriveName];
                 }
             }
             else
             {
-                foreach (DriveItem m_ContextMenu in Drives)
+                foreach (DriveItem d in Drives)
                 {
-                    if (m_ContextMenu.MenuItem == sender)
+                    if (d.MenuItem == sender)
                     {
-                        m_ContextMenu.Parent.Settings[m_ContextMenu.DriveName] = !m_ContextMenu.Parent.Settings[m_ContextMenu.DriveName];
-                        byte NewByte = (byte)(m_ContextMenu.Parent.Settings[m_ContextMenu.DriveName] ? 1 : 0);
-                        m_ContextMenu.MenuItem.Checked = NewByte != 0;
+                        d.Parent.Settings[d.DriveName] = !d.Parent.Settings[d.DriveName];
+                        d.MenuItem.Checked = d.Parent.Settings[d.DriveName];
                     }
                 }
             }
@@ -1872,16 +1839,14 @@ namespace NTFSearch
                     LastPageStartIndex = 0;
                     string Pfad;
                     FileItem p;
-                    FileItem tmp;
                     foreach (PrinterLine Pl in PrintLines)
                     {
-                        tmp = Pl.Item;
-                        p = tmp;
+                        p = Pl.Item;
                         // Folders with children are skipped. Items whose parent is null, which is
                         // only the root, are also skipped.
                         if ((!p.bDir) || (p.SubItems == null))
                         {
-                            Pfad = tmp.Name;
+                            Pfad = p.Name;
                             p = p.Parent;
                             if (p != null)
                             {
@@ -1900,11 +1865,6 @@ namespace NTFSearch
                     }
                     sw.Close();
                     s.Close();
-                    IDisposable disposable;
-                    if ((disposable = PrintLines as IDisposable) != null)
-                    {
-                        disposable.Dispose();
-                    }
                 }
             }
         }
@@ -1930,13 +1890,13 @@ namespace NTFSearch
                 Files += Path.DirectorySeparatorChar;
                 foreach (string KeyString in SystemImageList.Images.Keys)
                 {
-                    Image m_ContextMenu = SystemImageList.Images[KeyString];
-                    string ModeKeyString = KeyString.Substring(KeyString.IndexOf('.') + 1);
-                    ModeKeyString = ModeKeyString.Replace('\\', '_');
-                    ModeKeyString = ModeKeyString.Replace(':', 'D');
-                    string CompProg = Files + ModeKeyString + ".png";
-                    m_ContextMenu.Save(CompProg, ImageFormat.Png);
-                    m_ContextMenu.Dispose();
+                    Image Bild = SystemImageList.Images[KeyString];
+                    string BildName = KeyString.Substring(KeyString.IndexOf('.') + 1);
+                    BildName = BildName.Replace('\\', '_');
+                    BildName = BildName.Replace(':', 'D');
+                    string BildDatei = Files + BildName + ".png";
+                    Bild.Save(BildDatei, ImageFormat.Png);
+                    Bild.Dispose();
                 }
                 System.IO.Stream s = saveHtmlFileDialog.OpenFile();
                 sw = new System.IO.StreamWriter(s, Encoding.Default);
@@ -2097,32 +2057,30 @@ namespace NTFSearch
         /// </summary>
         private unsafe void ChangeHotKey()
         {
-            uint a;
+            uint Modifier;
             HWND__* WindowsHandleDesHauptfenster =(HWND__*)( Handle.ToPointer());
             Module1.UnregisterHotKey( WindowsHandleDesHauptfenster, 1);
-            int s = Settings.HotkeyModifier;
             uint HotkeyKeyvalue = (uint)(Settings.HotkeyValue);
             // Win32 modifier flags: 8 is MOD_WIN, 3 is MOD_ALT|MOD_CONTROL, 6 is
             // MOD_CONTROL|MOD_SHIFT. Adding a menu choice needs a new case here with the matching
             // flag sum.
-            switch (s)
+            switch (Settings.HotkeyModifier)
             {
                 case 0:
-                    a = 8;
+                    Modifier = 8;
                     break;
                 case 1:
-                    a = 3;
+                    Modifier = 3;
                     break;
                 case 2:
-                    a = 6;
+                    Modifier = 6;
                     break;
                 default:
                     return;
             }
-            int Value;
             // The return value is not checked, so a key combination already taken by another
             // program fails silently.
-            Value = Module1.RegisterHotKey(WindowsHandleDesHauptfenster, 1, a, HotkeyKeyvalue);
+            Module1.RegisterHotKey(WindowsHandleDesHauptfenster, 1, Modifier, HotkeyKeyvalue);
         }
 
         #region HTML hilfsfunktion
@@ -2136,40 +2094,38 @@ namespace NTFSearch
         {
             if (parent != null)
             {
-                FileItem p;
-                string h;
-                string l;
+                string Link;
+                string BildName;
                 bool First;
-                string RealPath;
-                string t;
-                string ChildHash = parent.GetHashCode().ToString(); 
-                sw.WriteLine("<div class='folder' id='Node" + ChildHash + "'>");
+                string NodeId;
+                string UnterPfad;
+                string ParentHash = parent.GetHashCode().ToString(); 
+                sw.WriteLine("<div class='folder' id='Node" + ParentHash + "'>");
                 First = false;
-                foreach (FileItem p1 in parent.SubItems)
+                foreach (FileItem p in parent.SubItems)
                 {
-                    p = p1 as FileItem;
                     if (parent == RootItem)
                     {
                         First = true;
-                        l = p.Name;
+                        BildName = p.Name;
                     }
                     else if (p.bDir)
                     {
-                        l = "Folder";
+                        BildName = "Folder";
                     }
                     else
                     {
-                        l = GetExtensionImage(p.Name, true);
+                        BildName = GetExtensionImage(p.Name, true);
                     }
 
-                    h = Path + p.Name;
-                    h = "file:///" + h.Replace('\\', '/');
-                    l = l.Substring(l.IndexOf('.') + 1);
-                    l = l.Replace('\\', '_');
-                    l = l.Replace(':', 'D');
-                    RealPath = "\"Node" + p.GetHashCode().ToString() + "\"";
-                    sw.WriteLine("<img class='icon' onclick='Toggle(" + RealPath + ");' src='" + System.Net.WebUtility.HtmlEncode(Filename + "\\" + l + ".png") + "' width='16' height='16'>");
-                    sw.WriteLine("<a href='" + System.Net.WebUtility.HtmlEncode(h) + "'>");
+                    Link = Path + p.Name;
+                    Link = "file:///" + Link.Replace('\\', '/');
+                    BildName = BildName.Substring(BildName.IndexOf('.') + 1);
+                    BildName = BildName.Replace('\\', '_');
+                    BildName = BildName.Replace(':', 'D');
+                    NodeId = "\"Node" + p.GetHashCode().ToString() + "\"";
+                    sw.WriteLine("<img class='icon' onclick='Toggle(" + NodeId + ");' src='" + System.Net.WebUtility.HtmlEncode(Filename + "\\" + BildName + ".png") + "' width='16' height='16'>");
+                    sw.WriteLine("<a href='" + System.Net.WebUtility.HtmlEncode(Link) + "'>");
                     sw.WriteLine(System.Net.WebUtility.HtmlEncode(p.Name));
                     sw.WriteLine("</a>");
                     sw.WriteLine("<br>");
@@ -2177,14 +2133,14 @@ namespace NTFSearch
                     {
                         if (First)
                         {
-                            t = p.Name;
+                            UnterPfad = p.Name;
                         }
                         else
                         {
-                            t = Path + p.Name + "\\";
+                            UnterPfad = Path + p.Name + "\\";
                         }
 
-                        PrintHTML(p, sw, Filename, t);
+                        PrintHTML(p, sw, Filename, UnterPfad);
                     }
                 }
 
@@ -2270,9 +2226,8 @@ namespace NTFSearch
                 TreeNode MyNode = e.Node;
                 FileItem MyItem = (FileItem)MyNode.Tag;
                 MyNode.Nodes.RemoveAt(0);
-                Color MyColor = System.Drawing.Color.Black;
-                MyNode.ForeColor = MyColor;
-                InsertToTree(MyNode, (FileItem)MyNode.Tag);
+                MyNode.ForeColor = Color.Black;
+                InsertToTree(MyNode, MyItem);
                 OutputTree.EndUpdate();
             }
         }
@@ -2398,18 +2353,13 @@ namespace NTFSearch
         /// </summary>
         protected void timerUpdateIcon_Tick(Object sender, EventArgs e)
         {
+            if (toolStripDropDownButton1.BackColor == System.Drawing.SystemColors.Control)
             {
-                if (toolStripDropDownButton1.BackColor == System.Drawing.SystemColors.Control)
-                {
-                    Color s = System.Drawing.SystemColors.ButtonHighlight;
-                    toolStripDropDownButton1.BackColor = s;
-                }
-                else
-                {
-                    Color m = System.Drawing.SystemColors.Control;
-                    toolStripDropDownButton1.BackColor = m;
-                }
-
+                toolStripDropDownButton1.BackColor = System.Drawing.SystemColors.ButtonHighlight;
+            }
+            else
+            {
+                toolStripDropDownButton1.BackColor = System.Drawing.SystemColors.Control;
             }
         }
 
