@@ -67,7 +67,7 @@ namespace NTFSearch
             this.m_ContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.helpProvider1 = new System.Windows.Forms.HelpProvider();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
-            this.testToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.dateiToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.neueSucheToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportierenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.alsTextDateiToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -118,8 +118,8 @@ namespace NTFSearch
             this.SearchStarter = new System.ComponentModel.BackgroundWorker();
             this.contextMenuSimple = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.öffnenToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
-            this.öffnenMitToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.öffnenMitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.explorerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.druckenToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.suchenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
@@ -235,7 +235,7 @@ namespace NTFSearch
             // 
             this.menuStrip1.Dock = System.Windows.Forms.DockStyle.None;
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.testToolStripMenuItem,
+            this.dateiToolStripMenuItem,
             this.laufwerkeToolStripMenuItem,
             this.optionenToolStripMenuItem,
             this.hilfeToolStripMenuItem});
@@ -245,9 +245,9 @@ namespace NTFSearch
             this.menuStrip1.TabIndex = 0;
             this.menuStrip1.Text = "menuStrip1";
             // 
-            // testToolStripMenuItem
+            // dateiToolStripMenuItem
             // 
-            this.testToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.dateiToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.neueSucheToolStripMenuItem,
             this.exportierenToolStripMenuItem,
             this.toolStripSeparator3,
@@ -257,10 +257,10 @@ namespace NTFSearch
             this.toolStripSeparator1,
             this.minimierenToolStripMenuItem,
             this.beendenToolStripMenuItem});
-            this.testToolStripMenuItem.Name = "testToolStripMenuItem";
-            this.testToolStripMenuItem.Size = new System.Drawing.Size(35, 20);
-            this.testToolStripMenuItem.Text = "&File";
-            this.testToolStripMenuItem.Click += new System.EventHandler(this.testToolStripMenuItem_Click);
+            this.dateiToolStripMenuItem.Name = "dateiToolStripMenuItem";
+            this.dateiToolStripMenuItem.Size = new System.Drawing.Size(35, 20);
+            this.dateiToolStripMenuItem.Text = "&File";
+            this.dateiToolStripMenuItem.Click += new System.EventHandler(this.dateiToolStripMenuItem_Click);
             // 
             // neueSucheToolStripMenuItem
             // 
@@ -635,8 +635,8 @@ namespace NTFSearch
             // 
             this.contextMenuSimple.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.öffnenToolStripMenuItem2,
-            this.öffnenMitToolStripMenuItem1,
             this.öffnenMitToolStripMenuItem,
+            this.explorerToolStripMenuItem,
             this.druckenToolStripMenuItem1,
             this.suchenToolStripMenuItem,
             this.toolStripSeparator7,
@@ -661,19 +661,19 @@ namespace NTFSearch
             this.öffnenToolStripMenuItem2.Text = "Open";
             this.öffnenToolStripMenuItem2.Click += new System.EventHandler(this.öffnenToolStripMenuItem2_Click);
             // 
-            // öffnenMitToolStripMenuItem1
-            // 
-            this.öffnenMitToolStripMenuItem1.Name = "öffnenMitToolStripMenuItem1";
-            this.öffnenMitToolStripMenuItem1.Size = new System.Drawing.Size(169, 22);
-            this.öffnenMitToolStripMenuItem1.Text = "Open with";
-            this.öffnenMitToolStripMenuItem1.Click += new System.EventHandler(this.öffnenMitToolStripMenuItem_Click);
-            // 
             // öffnenMitToolStripMenuItem
             // 
             this.öffnenMitToolStripMenuItem.Name = "öffnenMitToolStripMenuItem";
             this.öffnenMitToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
-            this.öffnenMitToolStripMenuItem.Text = "Explorer";
+            this.öffnenMitToolStripMenuItem.Text = "Open with";
             this.öffnenMitToolStripMenuItem.Click += new System.EventHandler(this.öffnenMitToolStripMenuItem_Click);
+            // 
+            // explorerToolStripMenuItem
+            // 
+            this.explorerToolStripMenuItem.Name = "explorerToolStripMenuItem";
+            this.explorerToolStripMenuItem.Size = new System.Drawing.Size(169, 22);
+            this.explorerToolStripMenuItem.Text = "Explorer";
+            this.explorerToolStripMenuItem.Click += new System.EventHandler(this.öffnenMitToolStripMenuItem_Click);
             // 
             // druckenToolStripMenuItem1
             // 
@@ -1566,7 +1566,7 @@ namespace NTFSearch
         /// </summary>
         private unsafe void öffnenMitToolStripMenuItem_Click(Object sender, EventArgs e)
         {
-            if (sender == öffnenMitToolStripMenuItem1)
+            if (sender == öffnenMitToolStripMenuItem)
             {
                 Module1.ShellExecute((HWND__*)Handle.ToPointer(), "openas", SelectedFilename, null, null, 1);
             }
@@ -1638,7 +1638,7 @@ namespace NTFSearch
 
         }
 
-        private void testToolStripMenuItem_Click(Object sender, EventArgs e)
+        private void dateiToolStripMenuItem_Click(Object sender, EventArgs e)
         {
 
         }
@@ -2525,7 +2525,7 @@ namespace NTFSearch
         private ContextMenuStrip m_ContextMenu;
         private HelpProvider helpProvider1;
         private MenuStrip menuStrip1;
-        private ToolStripMenuItem testToolStripMenuItem;
+        private ToolStripMenuItem dateiToolStripMenuItem;
         private ToolStripMenuItem registrierenToolStripMenuItem;
         private ToolStripContainer toolStripContainer1;
         private StatusStrip statusStrip1;
@@ -2571,8 +2571,8 @@ namespace NTFSearch
         private ToolStripMenuItem eigenschaftZeile5ToolStripMenuItem;
         private ToolStripMenuItem eigenschaftZeile4ToolStripMenuItem;
         private ToolStripMenuItem suchenToolStripMenuItem;
-        private ToolStripMenuItem öffnenMitToolStripMenuItem1;
         private ToolStripMenuItem öffnenMitToolStripMenuItem;
+        private ToolStripMenuItem explorerToolStripMenuItem;
         private ToolStripMenuItem pfadKopierenToolStripMenuItem;
         private ToolStripMenuItem druckenToolStripMenuItem1;
         private ToolStripSeparator toolStripSeparator7;

@@ -57,8 +57,8 @@ namespace NTFSearch.Tests
             string[][] Erwartet =
             {
                 new[] { "öffnenToolStripMenuItem2", "ShellExecute: open \"C:\\docs\\report.text\"" },
-                new[] { "öffnenMitToolStripMenuItem1", "ShellExecute: openas \"C:\\docs\\report.text\"" },
-                new[] { "öffnenMitToolStripMenuItem", "ShellExecute: open \"explorer.exe\" /select,\"C:\\docs\\report.text\"" },
+                new[] { "öffnenMitToolStripMenuItem", "ShellExecute: openas \"C:\\docs\\report.text\"" },
+                new[] { "explorerToolStripMenuItem", "ShellExecute: open \"explorer.exe\" /select,\"C:\\docs\\report.text\"" },
                 new[] { "druckenToolStripMenuItem1", "ShellExecute: print \"C:\\docs\\report.text\"" },
                 new[] { "suchenToolStripMenuItem", "ShellExecute: find \"C:\\docs\\\"" },
                 new[] { "eigenschaftenToolStripMenuItem", "SHObjectProperties: \"C:\\docs\\report.text\"" },
