@@ -842,7 +842,7 @@ namespace NTFSearch
                 }
             }
             // The pattern is compiled here only to catch syntax errors on the UI thread. The
-            // worker is expected to build its own Regex, and this instance is thrown away.
+            // worker (DoSearch) builds its own Regex, and this instance is thrown away.
             if (Settings.EnableRegex != 0)
             {
                 try
@@ -1409,8 +1409,8 @@ namespace NTFSearch
             Settings = new SettingsClass();
             Settings.DecryptRegKey();
 
-            // Assigning the property to itself goes through its setter, which looks intended to
-            // reapply the startup setting, for example to rewrite it to the system.
+            // Assigning the property to itself goes through its setter, which writes the autostart
+            // entry again, for example with the program's current path.
             Settings.LoadOnStartup = Settings.LoadOnStartup;
 
             m_bLoadIcons = (Settings.IconsToFiles != 0);
@@ -1425,7 +1425,8 @@ namespace NTFSearch
             // gives each installation its own persisted number.
             if (Settings.RegSettings == -1)
             {
-                Guid g = Guid.NewGuid();
+                Guid g = new Guid();
+                g = Guid.NewGuid();
                 Settings.RegSettings = (int)Settings.MyHash(g.ToString());
             }
 
@@ -2172,7 +2173,7 @@ namespace NTFSearch
 
         /// <summary>
         /// Runs on SearchStarter's thread, so the 10 ms polling never blocks the UI. bCancelSearch
-        /// is set as well as CancelAsync, which suggests DoSearch watches the flag. The new search
+        /// is set as well as CancelAsync, and DoSearch watches both. The new search
         /// is only started in StartRealSearch, after the old SearchWorker has fully stopped,
         /// because SearchWorker cannot run twice at once.
         /// </summary>
