@@ -1716,7 +1716,8 @@ namespace NTFSearch
 
                     g.DrawLine(LinePen, x, LineMiddle, LineLeft, LineMiddle);
                     NewTop = LineMiddle;
-                    g.DrawImage(SystemImageList.Images[Line.Image], LineLeft - PictureWide - 2, t);
+                    Image LineImage = SystemImageList.Images[Line.Image]; // a new bitmap on each call
+                    g.DrawImage(LineImage, LineLeft - PictureWide - 2, t);
                     g.DrawString(Line.Name, Font, myBrush, TextRect);
                     // Each icon is drawn again at the previous line's position, after the guide
                     // lines of the current line, so the icon sits above any guide that was drawn
@@ -1725,7 +1726,7 @@ namespace NTFSearch
                     {
                         g.DrawImage(LastImage, LastImageLeft, LastLineTop);
                     }
-                    LastImage = SystemImageList.Images[Line.Image];
+                    LastImage = LineImage;
                     LastImageLeft = LineLeft - PictureWide - 2;
                     LastLineTop = t;
                     t += TextSize.Height + 2;
